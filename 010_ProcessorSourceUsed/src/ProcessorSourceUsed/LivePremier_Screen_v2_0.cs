@@ -1,0 +1,28 @@
+namespace UserModule_LIVEPREMIER_SCREEN_V2_0
+{
+    [Crestron.Logos.SplusObjects.SplusStructAttribute(-1, true, false)]
+    public class STPOSDIM : Crestron.Logos.SplusObjects.SplusStructureBase
+    {
+    
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(0, false, false)]
+        public short PRVWIDTH;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(1, false, false)]
+        public short PRVHEIGHT;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(2, false, false)]
+        public short PRVTOP;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(3, false, false)]
+        public short PRVLEFT;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(4, false, false)]
+        public short PRGWIDTH;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(5, false, false)]
+        public short PRGHEIGHT;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(6, false, false)]
+        public short PRGTOP;
+        [Crestron.Logos.SplusObjects.SplusStructAttribute(7, false, false)]
+        public short PRGLEFT;
+        
+        public  STPOSDIM( Crestron.Logos.SplusObjects.SplusObject __caller__, bool bIsStructureVolatile ) : base( __caller__, bIsStructureVolatile ) {}
+        
+    };
+    
+}

@@ -1,0 +1,7 @@
+namespace libEvnenix.json.inputs
+{
+	public class InputStatus
+	{
+		public InputProps props { get; set; }
+	}
+}

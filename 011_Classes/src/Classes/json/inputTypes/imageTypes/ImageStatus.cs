@@ -1,0 +1,7 @@
+namespace libEvnenix.json.images
+{
+	public class ImageStatus
+	{
+		public ImageStatusProps props { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace libEvnenix.json.layers
+{
+	public class LayerSource { 
+		public LayerSourceProps props { get; set; }
+		public LayerSourceColor color { get; set; }
+	}
+}

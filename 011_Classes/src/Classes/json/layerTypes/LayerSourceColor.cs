@@ -1,0 +1,7 @@
+namespace libEvnenix.json.layers
+{
+	public class LayerSourceColor
+	{
+		public LayerSourceColorProps props { get; set; }
+	}
+}

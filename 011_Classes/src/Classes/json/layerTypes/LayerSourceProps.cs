@@ -1,0 +1,7 @@
+namespace libEvnenix.json.layers
+{
+	public class LayerSourceProps
+	{
+		public string inputNum { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace libEvnenix.json.inputs
+{
+	public class InputControl
+	{
+		public InputControlProps props { get; set; }
+	}
+}
