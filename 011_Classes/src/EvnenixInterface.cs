@@ -518,7 +518,7 @@ namespace libEvnenix
             return (short)val;
         }
 
-        public static short calculatePos(short val1, short val2)
+        public static short calculatePos(int val1, int val2)
         {
             return (short)(val1 - (val2 / 2));
         }
@@ -605,6 +605,7 @@ namespace libEvnenix
                 sendBuffer.Append("{\"op\":\"replace\",\"path\":\"Subscriptions/add\",\"value\":[");
                 for (int j = 0; j < registerList[i].parserList.Count; j++)
                 {
+                    if (!registerList[i].parserList[j].registerForNotification) continue;
                     if (restrictedVersion) {
                         if (
                             ((registerList[i].parserList[j].template.Contains("$layer")) && (!registerList[i].parserList[j].template.Contains("source")) && (!registerList[i].parserList[j].template.Contains("control/@props/label")) && (!registerList[i].parserList[j].template.Contains("@props/capability")) && (!registerList[i].parserList[j].template.Contains("status/@props/up")))
@@ -615,7 +616,7 @@ namespace libEvnenix
                             || (registerList[i].parserList[j].template.Contains("@props/isEnabled")))
                             continue;
                     }
-                    if (j != 0) sendBuffer.Append(",");
+                    if (sendBuffer[sendBuffer.Length - 1] != '[') sendBuffer.Append(",");
                     sendBuffer.Append(registerList[i].parserList[j].template.Replace("_?_VAL_!_", "*"));
                 }
                 sendBuffer.Append("]}");

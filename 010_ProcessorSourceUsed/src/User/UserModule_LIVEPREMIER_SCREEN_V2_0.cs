@@ -2516,7 +2516,7 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 1087;
             NEWREGISTER . retrieveInfoFn = new libEvnenix.parser.CallbackRegister.RetrieveInfosFunction(this.REFRESHINFOSCALLBACK);
             __context__.SourceCodeLine = 1088;
-            libEvnenix.EvnenixInterface.addFunctionRegister( (object)( NEWREGISTER )) ; 
+            libEvnenix.EvnenixInterface.addFunctionRegister( NEWREGISTER ) ; 
             
             
         }

@@ -176,7 +176,7 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 __context__.SourceCodeLine = 125;
                 PRESETIDXTOUSE = (ushort) ( Functions.Atoi( (RESP.dataElts[ 0 ]  ) ) ) ; 
                 __context__.SourceCodeLine = 126;
-                VALID_FB [ PRESETIDXTOUSE]. Value = (ushort) ( ((libEvnenix.EvnenixInterface.isValueTrue( ((RESP.value).ToString()) ))  ? 1 : 0) ) ; 
+                VALID_FB [ PRESETIDXTOUSE]. Value = (ushort) ( ((libEvnenix.EvnenixInterface.isValueTrue( ((RESP.value).ToString()) ) != 0)  ? 1 : 0) ) ; 
                 __context__.SourceCodeLine = 127;
                 if ( Functions.TestForTrue  ( ( VALID_FB[ PRESETIDXTOUSE ] .Value)  ) ) 
                     { 
@@ -230,7 +230,7 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                     }
                 
                 __context__.SourceCodeLine = 143;
-                RECALLING_FB.Value = (ushort) ( ((libEvnenix.EvnenixInterface.isValueTrue( ((RESP.value).ToString()) ))  ? 1 : 0) ) ; 
+                RECALLING_FB.Value = (ushort) ( ((libEvnenix.EvnenixInterface.isValueTrue( ((RESP.value).ToString()) ) != 0)  ? 1 : 0) ) ; 
                 
             }
             finally { ObjectFinallyHandler(); }
