@@ -1,0 +1,134 @@
+// The test rig: the device stand-in with the states of tests/state/*.json, and the host example's program
+// (example/program.txt) loaded and connected through the free Main, shared by every test of the "device" collection.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using LivePremierExample;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LivePremierTests
+{
+    /// <summary>libEvnenix's own dispatch, as the TCP client hands it what the device sends.</summary>
+    public class Dispatch : libEvnenix.EvnenixInterface
+    {
+        public static void Feed(string frame) { processData(frame + (char)4); }
+    }
+
+    [CollectionDefinition("device")]
+    public class DeviceCollection : ICollectionFixture<Rig> { }
+
+    public class Rig : IDisposable
+    {
+        public const int Port = 10606;
+        private readonly FileStream portLock;
+        private readonly Process device;
+        private readonly List<string> frames = new List<string>();
+        private readonly ConcurrentDictionary<string, string> outputs = new ConcurrentDictionary<string, string>();
+        public readonly Host Host = new Host();
+
+        public Rig()
+        {
+            // one device on port 10606 at a time on this machine
+            string lockPath = Path.Combine(Path.GetTempPath(), "livepremier-device-port.lock");
+            for (int i = 0; portLock == null; i++)
+            {
+                try { portLock = new FileStream(lockPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }
+                catch (IOException) when (i < 1200) { Thread.Sleep(500); }
+            }
+            device = StartDevice(MergedState());
+            Host.OutputChanged += (name, value) => outputs[name] = value;
+            foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "program.txt")))
+                if (line.Trim().Length > 0 && !line.StartsWith("#")) Host.Load(line);
+            Host.Execute("push Main ENABLEMODULE");
+            WaitFor("Main.DEVICEREADY", "1");
+            WaitFor("Main.INITPROGRESS_FB", "100", 60);
+            WaitFor("Main.INITIALIZING_FB", "0", 30);
+        }
+
+        /// <summary>The leaves of every tests/state/*.json, in one state file.</summary>
+        private static string MergedState()
+        {
+            var merged = new System.Text.Json.Nodes.JsonObject();
+            string[] states = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "state"), "*.json").OrderBy(f => f).ToArray();
+            // the device stand-in's own sample first: what the Main module comes up with
+            foreach (string file in states.Prepend(Path.Combine(AppContext.BaseDirectory, "state.json")))
+                foreach (var pair in System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(file)).AsObject())
+                    merged[pair.Key] = pair.Value == null ? null : pair.Value.DeepClone();
+            string path = Path.Combine(Path.GetTempPath(), "livepremier-test-state-" + Environment.ProcessId + ".json");
+            File.WriteAllText(path, merged.ToJsonString());
+            return path;
+        }
+
+        private Process StartDevice(string stateFile)
+        {
+            var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+            foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "LivePremierDevice.dll"), stateFile, Port.ToString() })
+                info.ArgumentList.Add(a);
+            Process p = Process.Start(info);
+            var listening = new ManualResetEventSlim();
+            p.OutputDataReceived += (s, e) =>
+            {
+                if (e.Data == null) return;
+                if (e.Data.StartsWith("listening")) listening.Set();
+                if (e.Data.StartsWith("<- ")) lock (frames) frames.Add(e.Data.Substring(3));
+            };
+            p.BeginOutputReadLine();
+            Assert.True(listening.Wait(30000), "device stand-in did not start");
+            return p;
+        }
+
+        public string Output(string name) { return outputs.TryGetValue(name, out string v) ? v : null; }
+
+        /// <summary>Waits until the output NAME ("Inst.SIGNAL[i]") holds VALUE.</summary>
+        public void WaitFor(string name, string value, int seconds = 10)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (Output(name) != value && sw.Elapsed.TotalSeconds < seconds) Thread.Sleep(20);
+            Assert.Equal(value, Output(name));
+        }
+
+        /// <summary>How many frames the device has received so far: a mark for FrameAfter.</summary>
+        public int FrameCount { get { lock (frames) return frames.Count; } }
+
+        /// <summary>The first frame received since MARK that contains every one of PARTS, or null after SECONDS.</summary>
+        public string FrameAfter(int mark, double seconds, params string[] parts)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            do
+            {
+                lock (frames)
+                {
+                    string f = frames.Skip(mark).FirstOrDefault(x => parts.All(x.Contains));
+                    if (f != null) return f;
+                }
+                Thread.Sleep(20);
+            } while (sw.Elapsed.TotalSeconds < seconds);
+            return null;
+        }
+
+        /// <summary>Plays "the device changed": a second client replaces PATH with the JSON VALUE.</summary>
+        public void DeviceReplace(string path, string jsonValue)
+        {
+            using (var client = new TcpClient("127.0.0.1", Port))
+            {
+                int mark = FrameCount;
+                client.GetStream().Write(Encoding.UTF8.GetBytes("{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + jsonValue + "}" + (char)4));
+                Assert.NotNull(FrameAfter(mark, 5, path));
+            }
+        }
+
+        public void Dispose()
+        {
+            try { device.Kill(); } catch (InvalidOperationException) { }
+            portLock.Dispose();
+        }
+    }
+}
