@@ -29,7 +29,8 @@ namespace LivePremierTests
     {
         public const int Port = 10606;
         private readonly FileStream portLock;
-        private readonly Process device;
+        private Process device;
+        private readonly string stateFile = MergedState();
         private readonly List<string> frames = new List<string>();
         private readonly ConcurrentDictionary<string, string> outputs = new ConcurrentDictionary<string, string>();
         public readonly Host Host = new Host();
@@ -43,7 +44,7 @@ namespace LivePremierTests
                 try { portLock = new FileStream(lockPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }
                 catch (IOException) when (i < 1200) { Thread.Sleep(500); }
             }
-            device = StartDevice(MergedState());
+            device = StartDevice(stateFile);
             Host.OutputChanged += (name, value) => outputs[name] = value;
             foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "program.txt")))
                 if (line.Trim().Length > 0 && !line.StartsWith("#")) Host.Load(line);
@@ -57,7 +58,8 @@ namespace LivePremierTests
         private static string MergedState()
         {
             var merged = new System.Text.Json.Nodes.JsonObject();
-            string[] states = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "state"), "*.json").OrderBy(f => f).ToArray();
+            string dir = Path.Combine(AppContext.BaseDirectory, "state");
+            string[] states = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.json").OrderBy(f => f).ToArray() : new string[0];
             // the device stand-in's own sample first: what the Main module comes up with
             foreach (string file in states.Prepend(Path.Combine(AppContext.BaseDirectory, "state.json")))
                 foreach (var pair in System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(file)).AsObject())
@@ -83,6 +85,15 @@ namespace LivePremierTests
             p.BeginOutputReadLine();
             Assert.True(listening.Wait(30000), "device stand-in did not start");
             return p;
+        }
+
+        /// <summary>The device goes away, and comes back with its state file.</summary>
+        public void RestartDevice(Action whileAway)
+        {
+            device.Kill();
+            device.WaitForExit();
+            whileAway();
+            device = StartDevice(stateFile);
         }
 
         public string Output(string name) { return outputs.TryGetValue(name, out string v) ? v : null; }
@@ -113,6 +124,9 @@ namespace LivePremierTests
             } while (sw.Elapsed.TotalSeconds < seconds);
             return null;
         }
+
+        /// <summary>Every frame received so far that contains every one of PARTS.</summary>
+        public List<string> Frames(params string[] parts) { lock (frames) return frames.Where(x => parts.All(x.Contains)).ToList(); }
 
         /// <summary>Plays "the device changed": a second client replaces PATH with the JSON VALUE.</summary>
         public void DeviceReplace(string path, string jsonValue)
