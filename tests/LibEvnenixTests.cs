@@ -56,10 +56,14 @@ namespace LivePremierTests
             EvnenixInterface.addFunctionRegister(specific);
             EvnenixInterface.addFunctionRegister(general);
 
-            Raw.Receive("{\"op\":\"replace\",\"path\":\"TestObject/1/@props/x\",\"val");
-            Assert.Empty(got);
-            Raw.Receive("ue\":5}\u0004{\"op\":\"replace\",\"path\":\"TestObject/2/@props\",\"value\":{}}\u0004{\"op\":\"replace\",\"path\":\"TestObject/3/@pr");
-            Raw.Receive("ops/x\",\"value\":6}\u0004");
+            // the reads arrive together, with no device traffic between them (the lock is re-entered by processData)
+            lock (typeof(EvnenixInterface).GetField("lockObj", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+            {
+                Raw.Receive("{\"op\":\"replace\",\"path\":\"TestObject/1/@props/x\",\"val");
+                Assert.Empty(got);
+                Raw.Receive("ue\":5}\u0004{\"op\":\"replace\",\"path\":\"TestObject/2/@props\",\"value\":{}}\u0004{\"op\":\"replace\",\"path\":\"TestObject/3/@pr");
+                Raw.Receive("ops/x\",\"value\":6}\u0004");
+            }
             Assert.Equal(new[] { "specific 1=5", "general 2", "specific 3=6" }, got);
         }
 

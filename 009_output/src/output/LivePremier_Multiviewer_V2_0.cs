@@ -643,7 +643,7 @@ public void STATUSCALLBACK ( ResponseStruct RESP )
         __context__.SourceCodeLine = 240;
         AVAILABLE_FB.Value = (ushort) ( TSTATUSVAL.value.uIsAvailable ) ; 
         __context__.SourceCodeLine = 241;
-        VALIDOUTPUT_FB.Value = (ushort) ( Functions.FindNoCase( "VALID", (CrestronString)TSTATUSVAL.value.isValid ) ) ; 
+        VALIDOUTPUT_FB.Value = (ushort) ( Functions.FindNoCase( "TRUE", (CrestronString)TSTATUSVAL.value.isValid ) ) ; 
         __context__.SourceCodeLine = 242;
         ENABLED_FB.Value = (ushort) ( TSTATUSVAL.value.uIsEnabled ) ; 
         __context__.SourceCodeLine = 243;
@@ -1155,7 +1155,7 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 562;
         TREG . parserFn = new CallbackRegister.CallbackFunction( AVAILABLECALLBACK ) ; 
         __context__.SourceCodeLine = 564;
-        CMD . UpdateValue ( "\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/status/status/@props/isValid\"" ) ; 
+        CMD . UpdateValue ( "\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/status/@props/isValid\"" ) ; 
         __context__.SourceCodeLine = 565;
         TREG . addParserTemplate ( CMD.ToString()) ; 
         __context__.SourceCodeLine = 566;
