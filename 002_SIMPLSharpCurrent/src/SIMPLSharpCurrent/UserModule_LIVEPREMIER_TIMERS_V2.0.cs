@@ -514,7 +514,7 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
                         
                     
                     __context__.SourceCodeLine = 300;
-                    TMPSTR  . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$timer/@items/TIMER_" + Functions.ItoA (  (int) ( TMPTIMERINDEX ) ) + "/control/@props/type\", \"value\":" + TMPTIMERMODESTRING + "}"  ) ; 
+                    TMPSTR  . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$timer/@items/TIMER_" + Functions.ItoA (  (int) ( TMPTIMERINDEX ) ) + "/control/@props/type\", \"value\":\"" + TMPTIMERMODESTRING + "\"}"  ) ; 
                     __context__.SourceCodeLine = 301;
                     SENDTODEVICE (  __context__ , TMPSTR) ; 
                     
