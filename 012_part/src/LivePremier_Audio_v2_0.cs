@@ -1015,7 +1015,7 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 421;
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 424;
-        REGS . addParserTemplate ( "\"DeviceObject/$input/@items/_?_VAL_!_/status/@props/isAvailable\"" ) ; 
+        REGS . addParserTemplate ( "\"DeviceObject/$input/@items/_?_VAL_!_/$plug/@items/1/status/@props/isAvailable\"" ) ; 
         __context__.SourceCodeLine = 425;
         REGS . parserFn = INPUTAVAILABLECALLBACK ; 
         __context__.SourceCodeLine = 427;
