@@ -193,8 +193,8 @@ namespace LivePremierDevice
         static bool Matches(string[] pattern, string leaf)
         {
             string[] parts = leaf.Split('/');
-            if (parts.Length != pattern.Length) return false;
-            for (int i = 0; i < parts.Length; i++)
+            if (parts.Length < pattern.Length) return false; // a pattern covers its leaf and the leaves under it
+            for (int i = 0; i < pattern.Length; i++)
                 if (pattern[i] != "*" && pattern[i] != parts[i]) return false;
             return true;
         }

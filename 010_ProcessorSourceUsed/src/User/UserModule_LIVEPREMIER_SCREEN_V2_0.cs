@@ -2430,7 +2430,7 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 1025;
             NEWREGISTER . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction(this.LAYERCOUNTCALLBACK);
             __context__.SourceCodeLine = 1027;
-            TMPURI  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/control/@props/transitionGroup\""  ) ; 
+            TMPURI  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/control/@props/group\""  ) ; 
             __context__.SourceCodeLine = 1028;
             NEWREGISTER.addParserTemplate( (string)( TMPURI .ToString() )) ; 
             __context__.SourceCodeLine = 1029;
