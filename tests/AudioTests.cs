@@ -8,7 +8,7 @@ namespace LivePremierTests
     {
         private const string Audio = "DeviceObject/audio/control/";
         private readonly Rig rig;
-        public AudioTests(Rig rig) { this.rig = rig; }
+        public AudioTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         /// <summary>Mutes then unmutes the channel I (restoring the state file's false): frame, then feedback.</summary>
         private void Mute(string kind, int i, string path)

@@ -9,7 +9,7 @@ namespace LivePremierTests
         private const string Still2 = "DeviceObject/$still/@items/2";
         private const string Bank2 = "DeviceObject/$still/library/$bank/@items/2/status/@props";
         private readonly Rig rig;
-        public ImagesTests(Rig rig) { this.rig = rig; }
+        public ImagesTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         private void SetStill2(string status, string label, string capability)
         {

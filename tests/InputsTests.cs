@@ -9,7 +9,7 @@ namespace LivePremierTests
         private const string Cap2 = "DeviceObject/preconfig/inputs/current/$input/@items/IN_2/status/@props/capability";
         private const string In1Hdcp = "DeviceObject/$input/@items/IN_1/$plug/@items/1/status/signal/@props/isHdcp";
         private readonly Rig rig;
-        public InputsTests(Rig rig) { this.rig = rig; }
+        public InputsTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         /// <summary>Waits until each "SIGNAL=value" (separated by ';') of INSTANCE holds; a digital never set holds 0.</summary>
         internal static void Holds(Rig rig, string instance, string pairs)

@@ -13,7 +13,7 @@ namespace LivePremierTests
     public class LibEvnenixTests
     {
         private readonly Rig rig;
-        public LibEvnenixTests(Rig rig) { this.rig = rig; }
+        public LibEvnenixTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         private static ResponseStruct Parse(string template, string frame)
         {
@@ -38,11 +38,6 @@ namespace LivePremierTests
                 .retrieveDataResp("{\"op\":\"replace\",\"path\":\"DeviceObject/$still/@items/1/control/@props/label\",\"value\":\"x\"}"));
         }
 
-        private class Raw : EvnenixInterface
-        {
-            public static void Receive(string data) { processData(data); }
-        }
-
         [Fact]
         public void FramesSplitOnCharFourAcrossReadsAndTheFirstMatchingParserWins()
         {
@@ -56,14 +51,13 @@ namespace LivePremierTests
             EvnenixInterface.addFunctionRegister(specific);
             EvnenixInterface.addFunctionRegister(general);
 
-            // the reads arrive together, with no device traffic between them (the lock is re-entered by processData)
-            lock (typeof(EvnenixInterface).GetField("lockObj", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+            Dispatch.Quietly(() =>
             {
-                Raw.Receive("{\"op\":\"replace\",\"path\":\"TestObject/1/@props/x\",\"val");
+                Dispatch.Receive("{\"op\":\"replace\",\"path\":\"TestObject/1/@props/x\",\"val");
                 Assert.Empty(got);
-                Raw.Receive("ue\":5}\u0004{\"op\":\"replace\",\"path\":\"TestObject/2/@props\",\"value\":{}}\u0004{\"op\":\"replace\",\"path\":\"TestObject/3/@pr");
-                Raw.Receive("ops/x\",\"value\":6}\u0004");
-            }
+                Dispatch.Receive("ue\":5}\u0004{\"op\":\"replace\",\"path\":\"TestObject/2/@props\",\"value\":{}}\u0004{\"op\":\"replace\",\"path\":\"TestObject/3/@pr");
+                Dispatch.Receive("ops/x\",\"value\":6}\u0004");
+            });
             Assert.Equal(new[] { "specific 1=5", "general 2", "specific 3=6" }, got);
         }
 

@@ -14,7 +14,7 @@ namespace LivePremierTests
     public class MainTests
     {
         private readonly Rig rig;
-        public MainTests(Rig rig) { this.rig = rig; }
+        public MainTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         [Fact]
         public void ConnectReadsVersionsAndRefreshesEveryModule()
@@ -91,9 +91,13 @@ namespace LivePremierTests
         [Fact]
         public void ADeviceErrorIsShownThenClearedByTheModule()
         {
+            var shown = new ManualResetEventSlim();
+            Action<string, string> watch = (name, value) => { if (name == "Main.MESSAGE" && value == "EVNENIX-ERROR. Msg:Path not found: DeviceObject/no/such/path") shown.Set(); };
+            rig.Host.OutputChanged += watch;
             libEvnenix.EvnenixInterface.send(libEvnenix.EvnenixInterface.buildGetFunction("DeviceObject/no/such/path"));
-            rig.WaitFor("Main.MESSAGE", "EVNENIX-ERROR. Msg:Path not found: DeviceObject/no/such/path");
-            rig.WaitFor("Main.MESSAGE", "", 15);
+            Assert.True(shown.Wait(10000));
+            rig.Host.OutputChanged -= watch;
+            rig.WaitFor("Main.MESSAGE", "", 30);
         }
 
         [Fact]

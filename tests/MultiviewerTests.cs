@@ -8,7 +8,7 @@ namespace LivePremierTests
         private const string Mvw = "DeviceObject/$monitoring/@items/MVW_1/";
         private const string Widget = Mvw + "layout/$widget/@items/";
         private readonly Rig rig;
-        public MultiviewerTests(Rig rig) { this.rig = rig; }
+        public MultiviewerTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         private static string Frame(string path, string value) { return "{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + value + "}"; }
 

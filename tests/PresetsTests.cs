@@ -7,7 +7,7 @@ namespace LivePremierTests
     {
         private const string Load = "DeviceObject/masterPresetBank/control/load/$slot/@items/";
         private readonly Rig rig;
-        public PresetsTests(Rig rig) { this.rig = rig; }
+        public PresetsTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         [Fact]
         public void RefreshListsTheValidPresetsWithTheirLabels()

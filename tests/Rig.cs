@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using LivePremierExample;
@@ -19,7 +20,28 @@ namespace LivePremierTests
     /// <summary>libEvnenix's own dispatch, as the TCP client hands it what the device sends.</summary>
     public class Dispatch : libEvnenix.EvnenixInterface
     {
-        public static void Feed(string frame) { processData(frame + (char)4); }
+        private static readonly object receiveLock = typeof(libEvnenix.EvnenixInterface).GetField("lockObj", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        private static readonly FieldInfo buffer = typeof(libEvnenix.EvnenixInterface).GetField("internalBuffer", BindingFlags.NonPublic | BindingFlags.Static);
+
+        /// <summary>Runs ACTION holding the receive lock (processData re-enters it) once no part of a device frame is
+        /// pending, so that what a test feeds and what the device sends don't mix.</summary>
+        public static void Quietly(Action action)
+        {
+            while (true)
+            {
+                lock (receiveLock)
+                    if ((string)buffer.GetValue(null) == "")
+                    {
+                        action();
+                        return;
+                    }
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void Receive(string data) { processData(data); }
+
+        public static void Feed(string frame) { Quietly(() => Receive(frame + (char)4)); }
     }
 
     [CollectionDefinition("device")]
@@ -104,6 +126,19 @@ namespace LivePremierTests
             Stopwatch sw = Stopwatch.StartNew();
             while (Output(name) != value && sw.Elapsed.TotalSeconds < seconds) Thread.Sleep(20);
             Assert.Equal(value, Output(name));
+        }
+
+        /// <summary>Waits until the device has received nothing for a second: what the last test set going (a
+        /// refresh sends hundreds of gets) is over.</summary>
+        public void Settle()
+        {
+            Stopwatch all = Stopwatch.StartNew(), quiet = Stopwatch.StartNew();
+            for (int count = FrameCount; quiet.Elapsed.TotalSeconds < 1 && all.Elapsed.TotalSeconds < 60; Thread.Sleep(50))
+                if (FrameCount != count)
+                {
+                    count = FrameCount;
+                    quiet.Restart();
+                }
         }
 
         /// <summary>How many frames the device has received so far: a mark for FrameAfter.</summary>

@@ -9,7 +9,7 @@ namespace LivePremierTests
         private const string Scr = "DeviceObject/$screen/@items/S1/", Grp = "DeviceObject/$screenGroup/@items/S1/";
         private const string Forbidden = "EvnenixScreen-ERROR: Forbidden action. Screens cannot display PROGRAMS or PREVIEWS";
         private readonly Rig rig;
-        public ScreenTests(Rig rig) { this.rig = rig; }
+        public ScreenTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         [Fact]
         public void RefreshAndNotificationsSetTheScreenStatus()

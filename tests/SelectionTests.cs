@@ -8,7 +8,7 @@ namespace LivePremierTests
     public class SelectionTests
     {
         private readonly Rig rig;
-        public SelectionTests(Rig rig) { this.rig = rig; }
+        public SelectionTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         /// <summary>Picks with PICK, then routes with ROUTE until FB shows VALUE (each input event runs on a thread of its own).</summary>
         private void Route(string module, string pick, string route, string fb, string value)

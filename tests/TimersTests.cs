@@ -7,7 +7,7 @@ namespace LivePremierTests
     {
         private const string Timer = "DeviceObject/$timer/@items/TIMER_";
         private readonly Rig rig;
-        public TimersTests(Rig rig) { this.rig = rig; }
+        public TimersTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
         [Fact]
         public void StartPauseStopSendTheirFrameAndTheDeviceStateSetsExactlyOneFeedback()
