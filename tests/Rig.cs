@@ -53,6 +53,7 @@ namespace LivePremierTests
         private readonly FileStream portLock;
         private Process device;
         private readonly string stateFile = MergedState();
+        private static readonly string pidFile = Path.Combine(Path.GetTempPath(), "livepremier-device.pid");
         private readonly List<string> frames = new List<string>();
         private readonly ConcurrentDictionary<string, string> outputs = new ConcurrentDictionary<string, string>();
         public readonly Host Host = new Host();
@@ -66,6 +67,9 @@ namespace LivePremierTests
                 try { portLock = new FileStream(lockPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }
                 catch (IOException) when (i < 1200) { Thread.Sleep(500); }
             }
+            // a device left behind by a run whose test host died would hold the port
+            if (File.Exists(pidFile))
+                try { Process.GetProcessById(int.Parse(File.ReadAllText(pidFile))).Kill(); } catch (ArgumentException) { }
             device = StartDevice(stateFile);
             Host.OutputChanged += (name, value) => outputs[name] = value;
             foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "program.txt")))
@@ -97,6 +101,7 @@ namespace LivePremierTests
             foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "LivePremierDevice.dll"), stateFile, Port.ToString() })
                 info.ArgumentList.Add(a);
             Process p = Process.Start(info);
+            File.WriteAllText(pidFile, p.Id.ToString());
             var listening = new ManualResetEventSlim();
             p.OutputDataReceived += (s, e) =>
             {
