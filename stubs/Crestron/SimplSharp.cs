@@ -78,7 +78,7 @@ namespace Crestron.SimplSharp.CrestronSockets
     /// <summary>TCP client over System.Net.Sockets; one object may connect again after a disconnect.</summary>
     public class TCPClient : IDisposable
     {
-        private Socket socket;
+        private Socket socket, reading;
         private readonly int port;
         public string AddressClientConnectedTo { get; set; }
         public byte[] IncomingDataBuffer { get; private set; }
@@ -112,23 +112,37 @@ namespace Crestron.SimplSharp.CrestronSockets
                 setStatus(SocketStatus.SOCKET_STATUS_CONNECT_FAILED);
                 return SocketErrorCodes.SOCKET_CONNECTION_FAILED;
             }
-            socket = s;
+            lock (this) socket = s;
             setStatus(SocketStatus.SOCKET_STATUS_CONNECTED);
             return SocketErrorCodes.SOCKET_OK;
         }
 
+        /// <summary>One read at a time on a connection: a callback that asks again after a reconnect joins the
+        /// read already pending on the new connection rather than racing it.</summary>
         public SocketErrorCodes ReceiveDataAsync(TCPClientReceiveCallback callback)
         {
-            Socket s = socket;
-            if (s == null) return SocketErrorCodes.SOCKET_NOT_CONNECTED;
+            Socket s;
+            lock (this)
+            {
+                s = socket;
+                if (s == null) return SocketErrorCodes.SOCKET_NOT_CONNECTED;
+                if (reading == s) return SocketErrorCodes.SOCKET_OPERATION_PENDING;
+                reading = s;
+            }
             new Thread(() =>
             {
+                byte[] data = new byte[IncomingDataBuffer.Length];
                 int n = 0;
-                try { n = s.Receive(IncomingDataBuffer); } catch (Exception) { }
-                if (s != socket) return; // closed here, or replaced by a new connection
+                try { n = s.Receive(data); } catch (Exception) { }
+                lock (this)
+                {
+                    if (reading == s) reading = null;
+                    if (s != socket) return; // closed here, or replaced by a new connection
+                    Array.Copy(data, IncomingDataBuffer, n);
+                    if (n == 0) socket = null;
+                }
                 if (n == 0)
                 {
-                    socket = null;
                     s.Dispose();
                     setStatus(SocketStatus.SOCKET_STATUS_BROKEN_REMOTELY);
                 }
@@ -148,8 +162,12 @@ namespace Crestron.SimplSharp.CrestronSockets
 
         public SocketErrorCodes DisconnectFromServer()
         {
-            Socket s = socket;
-            socket = null;
+            Socket s;
+            lock (this)
+            {
+                s = socket;
+                socket = null;
+            }
             if (s != null) s.Dispose();
             setStatus(SocketStatus.SOCKET_STATUS_NO_CONNECT);
             return SocketErrorCodes.SOCKET_OK;
