@@ -570,6 +570,7 @@ namespace libEvnenix
             if(client == null)
                 client = new Tcp(ip, port, bufferSize, new Tcp.NewStatusFct(newConnectionState), new Tcp.NewDataFct(processData));
             else client.disconnect();
+            lock (lockObj) internalBuffer = "";
             return client.connect();
         }
 
