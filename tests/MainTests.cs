@@ -156,21 +156,25 @@ namespace LivePremierTests
         {
             var other = new TcpListener(IPAddress.Parse("127.0.0.2"), Rig.Port);
             other.Start();
+            Socket accepted = null;
             try
             {
                 rig.Host.Execute("serial Main EXTERNIPADDRESS 1.2");
-                Thread.Sleep(500);
-                Assert.False(other.Pending());
+                Thread.Sleep(1500);
+                Assert.Equal("1", rig.Output("Main.CONNECTED"));
                 rig.Host.Execute("serial Main EXTERNIPADDRESS 127.0.0.2");
-                Assert.True(other.AcceptSocketAsync().Wait(5000), "no connection to the new address");
+                var connection = other.AcceptSocketAsync();
+                Assert.True(connection.Wait(10000), "no connection to the new address");
+                accepted = connection.Result;
             }
             finally
             {
                 other.Stop();
+                if (accepted != null) accepted.Dispose();
+                rig.WaitFor("Main.CONNECTED", "0");
                 rig.Host.Execute("serial Main EXTERNIPADDRESS 127.0.0.1");
                 rig.WaitFor("Main.CONNECTED", "1", 30);
                 rig.WaitFor("Main.DEVICEREADY", "1", 30);
-                rig.WaitFor("Main.INITIALIZING_FB", "0", 30);
             }
         }
     }

@@ -596,7 +596,7 @@ namespace UserModule_LIVEPREMIER_MAIN_VC_V2_0
                 if ( Functions.TestForTrue ( ENABLEMODULE  .Value)  ) 
                     { 
                     __context__.SourceCodeLine = 305;
-                    RECONNECT (  __context__  ) ; 
+                    libEvnenix . EvnenixInterface . disconnect ( ) ; 
                     }
                 
                 

@@ -416,7 +416,7 @@ object EXTERNIPADDRESS_OnChange_5 ( Object __EventInfo__ )
         if ( Functions.TestForTrue  ( ( ENABLEMODULE  .Value)  ) ) 
             {
             __context__.SourceCodeLine = 271;
-            RECONNECT (  __context__  ) ; 
+            libEvnenix.EvnenixInterface.disconnect( ) ; 
             }
         
         
