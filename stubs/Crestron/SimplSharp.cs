@@ -41,12 +41,7 @@ namespace Crestron.SimplSharp
         public void Close() { mutex.Close(); }
     }
 
-    public class CCriticalSection
-    {
-        private readonly object sync = new object();
-        public void Enter() { Monitor.Enter(sync); }
-        public void Leave() { Monitor.Exit(sync); }
-    }
+    public class CCriticalSection { }
 }
 
 namespace Crestron.SimplSharp.CrestronLogger
@@ -68,9 +63,9 @@ namespace Crestron.SimplSharp.Cryptography
 
 namespace Crestron.SimplSharp.CrestronSockets
 {
-    public enum SocketErrorCodes { SOCKET_OK, SOCKET_OPERATION_PENDING, SOCKET_CONNECTION_FAILED, SOCKET_NOT_CONNECTED, SOCKET_ALREADY_IN_USE, SOCKET_INVALID_ADDRESS }
+    public enum SocketErrorCodes { SOCKET_OK, SOCKET_OPERATION_PENDING, SOCKET_CONNECTION_FAILED, SOCKET_NOT_CONNECTED, SOCKET_ALREADY_IN_USE }
 
-    public enum SocketStatus { SOCKET_STATUS_NO_CONNECT, SOCKET_STATUS_WAITING, SOCKET_STATUS_CONNECTED, SOCKET_STATUS_CONNECT_FAILED, SOCKET_STATUS_BROKEN_REMOTELY, SOCKET_STATUS_BROKEN_LOCALLY }
+    public enum SocketStatus { SOCKET_STATUS_NO_CONNECT, SOCKET_STATUS_CONNECTED, SOCKET_STATUS_CONNECT_FAILED, SOCKET_STATUS_BROKEN_REMOTELY }
 
     public delegate void TCPClientSocketStatusChangeEventHandler(TCPClient myTCPClient, SocketStatus clientSocketStatus);
     public delegate void TCPClientReceiveCallback(TCPClient myTCPClient, int numberOfBytesReceived);

@@ -10,7 +10,7 @@ namespace Crestron.Logos.SplusLibrary { internal class Namespace { } }
 
 namespace Crestron.Logos.SplusObjects
 {
-    public enum CrestronStringEncoding { eEncodingASCII, eEncodingUTF16 }
+    public enum CrestronStringEncoding { eEncodingASCII }
 
     /// <summary>A mutable string holding at most the length given to its constructor; compared by value.</summary>
     public class CrestronString
@@ -85,7 +85,6 @@ namespace Crestron.Logos.SplusObjects
     {
         public readonly uint Number, ArrayStart;
         public ushort UshortValue { get; private set; }
-        public ushort Value { get { return UshortValue; } }
         public short ShortValue { get { return (short)UshortValue; } }
         public readonly InputEventList OnAnalogChange = new InputEventList();
         public AnalogInput(uint number, SplusObject owner) : this(number, number, owner) { }
