@@ -3,6 +3,7 @@
 // own, read from their signal constants (NAME__DigitalInput__ and so on).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Crestron.Logos.SplusObjects;
@@ -88,6 +89,13 @@ namespace LivePremierExample
             obj.FunctionMain(null);
             Modules[words[0]] = module;
             return module;
+        }
+
+        /// <summary>A program file: one instance a line; blank lines and # comments are skipped.</summary>
+        public void LoadProgram(string file)
+        {
+            foreach (string line in File.ReadAllLines(file))
+                if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) Load(line);
         }
 
         /// <summary>One typed command: push|release|pulse INSTANCE SIGNAL[i], analog INSTANCE SIGNAL[i] N, serial INSTANCE SIGNAL[i] TEXT.</summary>

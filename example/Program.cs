@@ -4,8 +4,7 @@ using System.IO;
 using LivePremierExample;
 
 Host host = new Host();
-foreach (string line in File.ReadAllLines(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "program.txt")))
-    if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) host.Load(line);
+host.LoadProgram(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "program.txt"));
 string command;
 while ((command = Console.ReadLine()) != null)
 {

@@ -81,9 +81,9 @@ namespace LivePremierTests
             rig.Host.Execute("pulse Inputs HDCPDEFAULT_CMD[1]");
             Assert.Null(rig.FrameAfter(mark, 1.5, "enableHdcp"));
 
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + In1Hdcp + "\",\"value\":\"HDCP_1X\"}");
+            Dispatch.Feed(Dispatch.Frame(In1Hdcp, "\"HDCP_1X\""));
             rig.WaitFor("Inputs.HDCP_FB[1]", "1");
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + In1Hdcp + "\",\"value\":\"INACTIVE\"}");
+            Dispatch.Feed(Dispatch.Frame(In1Hdcp, "\"INACTIVE\""));
             rig.WaitFor("Inputs.HDCP_FB[1]", "0");
         }
     }

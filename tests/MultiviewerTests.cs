@@ -10,7 +10,6 @@ namespace LivePremierTests
         private readonly Rig rig;
         public MultiviewerTests(Rig rig) { this.rig = rig; rig.Settle(); }
 
-        private static string Frame(string path, string value) { return "{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + value + "}"; }
 
         private void Change(string leaf, string json, string output, string value)
         {
@@ -32,7 +31,7 @@ namespace LivePremierTests
                 Change("control/@props/label", "\"Wall\"", "LABEL_FB[1]", "Wall");
                 // restricted mode subscribes no isEnabled template: the device frame, fed from behind the check
                 rig.DeviceReplace(Mvw + "status/@props/isEnabled", "false");
-                Dispatch.Feed(Frame(Mvw + "status/@props/isEnabled", "false"));
+                Dispatch.Feed(Dispatch.Frame(Mvw + "status/@props/isEnabled", "false"));
                 rig.WaitFor("Mvw.ENABLED_FB", "0");
                 rig.DeviceReplace(Mvw + "status/@props/isEnabled", "true");
                 int mark = rig.FrameCount;
@@ -90,7 +89,7 @@ namespace LivePremierTests
                 rig.Host.Execute("analog Mvw WIDGETSOURCE_CMD[2] 702");
                 rig.WaitFor("Main.MESSAGE", "EvnenixMultiviewer-WARN: Multiviewer widget 2 is not enabled or is not available ");
                 Assert.Null(rig.FrameAfter(mark, 1.5, "\"replace\"", Widget + "1/control/@props/source"));
-                Dispatch.Feed(Frame(Widget + "1/status/@props/isEnabled", "true"));
+                Dispatch.Feed(Dispatch.Frame(Widget + "1/status/@props/isEnabled", "true"));
                 rig.WaitFor("Mvw.WIDGETENABLED_FB[2]", "1");
                 rig.Host.Execute("analog Mvw WIDGETSOURCE_CMD[2] 702");
                 Assert.NotNull(rig.FrameAfter(mark, 5, "\"replace\"", Widget + "1/control/@props/source", "\"TIMER_2\""));
@@ -98,7 +97,7 @@ namespace LivePremierTests
             }
             finally
             {
-                Dispatch.Feed(Frame(Widget + "1/status/@props/isEnabled", "false"));
+                Dispatch.Feed(Dispatch.Frame(Widget + "1/status/@props/isEnabled", "false"));
                 Change("layout/$widget/@items/1/control/@props/source", "\"PROGRAM_S1\"", "WIDGETSOURCE_FB[2]", "301");
             }
         }
@@ -108,7 +107,7 @@ namespace LivePremierTests
         {
             try
             {
-                Dispatch.Feed(Frame(Widget + "2/status/@props/isEnabled", "true"));
+                Dispatch.Feed(Dispatch.Frame(Widget + "2/status/@props/isEnabled", "true"));
                 rig.WaitFor("Mvw.WIDGETENABLED_FB[3]", "1");
                 int mark = rig.FrameCount;
                 foreach (string c in new[] { "pulse Mvw ENABLEWIDGET_CMD[3]", "pulse Mvw DISABLEWIDGET_CMD[3]", "pulse Mvw TOGGLEENABLEWIDGET_CMD[3]", "analog Mvw WIDGETTOP_CMD[3] 100", "analog Mvw WIDGETLEFT_CMD[3] 200", "analog Mvw WIDGETWIDTH_CMD[3] 640", "analog Mvw WIDGETHEIGHT_CMD[3] 360" })
@@ -116,14 +115,14 @@ namespace LivePremierTests
                 Assert.Null(rig.FrameAfter(mark, 1.5, "\"replace\"", Widget + "2/control"));
                 foreach (string[] g in new[] { new[] { "posV", "TOP", "100" }, new[] { "posH", "LEFT", "200" }, new[] { "sizeH", "WIDTH", "640" }, new[] { "sizeV", "HEIGHT", "360" } })
                 {
-                    Dispatch.Feed(Frame(Widget + "2/status/@props/" + g[0], g[2]));
+                    Dispatch.Feed(Dispatch.Frame(Widget + "2/status/@props/" + g[0], g[2]));
                     rig.WaitFor("Mvw.WIDGET" + g[1] + "_FB[3]", g[2]);
                 }
-                Dispatch.Feed(Frame(Widget + "2/status/@props/isEnabled", "false"));
+                Dispatch.Feed(Dispatch.Frame(Widget + "2/status/@props/isEnabled", "false"));
                 rig.WaitFor("Mvw.WIDGETENABLED_FB[3]", "0");
                 rig.WaitFor("Mvw.WIDGETWIDTH_FB[3]", "0");
             }
-            finally { Dispatch.Feed(Frame(Widget + "2/status/@props/isEnabled", "false")); }
+            finally { Dispatch.Feed(Dispatch.Frame(Widget + "2/status/@props/isEnabled", "false")); }
         }
     }
 }

@@ -42,6 +42,9 @@ namespace LivePremierTests
         public static void Receive(string data) { processData(data); }
 
         public static void Feed(string frame) { Quietly(() => Receive(frame + (char)4)); }
+
+        /// <summary>A device frame: PATH replaced by the JSON VALUE.</summary>
+        public static string Frame(string path, string jsonValue) { return "{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + jsonValue + "}"; }
     }
 
     [CollectionDefinition("device")]
@@ -72,8 +75,7 @@ namespace LivePremierTests
                 try { Process.GetProcessById(int.Parse(File.ReadAllText(pidFile))).Kill(); } catch (ArgumentException) { }
             device = StartDevice(stateFile);
             Host.OutputChanged += (name, value) => outputs[name] = value;
-            foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "program.txt")))
-                if (line.Trim().Length > 0 && !line.StartsWith("#")) Host.Load(line);
+            Host.LoadProgram(Path.Combine(AppContext.BaseDirectory, "program.txt"));
             Host.Execute("push Main ENABLEMODULE");
             WaitFor("Main.DEVICEREADY", "1");
             WaitFor("Main.INITPROGRESS_FB", "100", 60);
@@ -174,7 +176,7 @@ namespace LivePremierTests
             using (var client = new TcpClient("127.0.0.1", Port))
             {
                 int mark = FrameCount;
-                client.GetStream().Write(Encoding.UTF8.GetBytes("{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + jsonValue + "}" + (char)4));
+                client.GetStream().Write(Encoding.UTF8.GetBytes(Dispatch.Frame(path, jsonValue) + (char)4));
                 Assert.NotNull(FrameAfter(mark, 5, path));
             }
         }

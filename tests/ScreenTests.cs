@@ -185,22 +185,22 @@ namespace LivePremierTests
         {
             string a = Scr + "$preset/@items/A/$layer/@items/1/", b = Scr + "$preset/@items/B/$layer/@items/1/";
             // a whole position (the device's posH/posV are the centre; the module shows left/top)
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + a + "position\",\"value\":{\"@props\":{\"posH\":1000,\"posV\":400,\"sizeH\":960,\"sizeV\":540}}}");
+            Dispatch.Feed(Dispatch.Frame(a + "position", "{\"@props\":{\"posH\":1000,\"posV\":400,\"sizeH\":960,\"sizeV\":540}}"));
             rig.WaitFor("Screen.PRVWIDTH_FB[1]", "960");
             rig.WaitFor("Screen.PRVHEIGHT_FB[1]", "540");
             rig.WaitFor("Screen.PRVLEFT_FB[1]", "520");
             rig.WaitFor("Screen.PRVTOP_FB[1]", "130");
             // single leaves
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + b + "position/@props/sizeH\",\"value\":800}");
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + b + "position/@props/posH\",\"value\":500}");
+            Dispatch.Feed(Dispatch.Frame(b + "position/@props/sizeH", "800"));
+            Dispatch.Feed(Dispatch.Frame(b + "position/@props/posH", "500"));
             rig.WaitFor("Screen.PRGWIDTH_FB[1]", "800");
             rig.WaitFor("Screen.PRGLEFT_FB[1]", "100");
             // border: the style leaf and the whole edge
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + a + "border/edge/@props/style\",\"value\":[\"EDGE\"]}");
+            Dispatch.Feed(Dispatch.Frame(a + "border/edge/@props/style", "[\"EDGE\"]"));
             rig.WaitFor("Screen.PREVBORDERENABLED_FB[1]", "1");
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + b + "border/edge/@props\",\"value\":{\"style\":[\"EDGE\"]}}");
+            Dispatch.Feed(Dispatch.Frame(b + "border/edge/@props", "{\"style\":[\"EDGE\"]}"));
             rig.WaitFor("Screen.PROGBORDERENABLED_FB[1]", "1");
-            Dispatch.Feed("{\"op\":\"replace\",\"path\":\"" + a + "border/edge/@props/style\",\"value\":[]}");
+            Dispatch.Feed(Dispatch.Frame(a + "border/edge/@props/style", "[]"));
             rig.WaitFor("Screen.PREVBORDERENABLED_FB[1]", "0");
         }
     }
