@@ -154,6 +154,8 @@ namespace LivePremierTests
         [Fact]
         public void AnAddressOfFewerThanFourCharactersIsIgnoredAndANewOneIsConnectedTo()
         {
+            // not connected yet: the address at start was too short, so no connection was ever made
+            Assert.Contains("Main.CONNECTED = 1", RunExample("Main UserModuleClass_LIVEPREMIER_MAIN_V2_0 IPADDRESS=1.2", () => true, null, "serial Main EXTERNIPADDRESS 127.0.0.1"));
             var other = new TcpListener(IPAddress.Parse("127.0.0.2"), Rig.Port);
             other.Start();
             Socket accepted = null;
@@ -166,13 +168,14 @@ namespace LivePremierTests
                 var connection = other.AcceptSocketAsync();
                 Assert.True(connection.Wait(10000), "no connection to the new address");
                 accepted = connection.Result;
+                rig.WaitFor("Main.CONNECTED", "1");
             }
             finally
             {
+                rig.Host.Execute("serial Main EXTERNIPADDRESS 127.0.0.1");
+                rig.WaitFor("Main.CONNECTED", "0");
                 other.Stop();
                 if (accepted != null) accepted.Dispose();
-                rig.WaitFor("Main.CONNECTED", "0");
-                rig.Host.Execute("serial Main EXTERNIPADDRESS 127.0.0.1");
                 rig.WaitFor("Main.CONNECTED", "1", 30);
                 rig.WaitFor("Main.DEVICEREADY", "1", 30);
             }

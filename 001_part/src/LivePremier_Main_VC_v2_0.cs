@@ -596,7 +596,13 @@ namespace UserModule_LIVEPREMIER_MAIN_VC_V2_0
                 if ( Functions.TestForTrue ( ENABLEMODULE  .Value)  ) 
                     { 
                     __context__.SourceCodeLine = 305;
-                    libEvnenix . EvnenixInterface . disconnect ( ) ; 
+                    if ( Functions.TestForTrue ( CONNECTED  .Value)  ) libEvnenix . EvnenixInterface . disconnect ( ) ; 
+                    else 
+                        { 
+                        CancelWait ( "__SPLS_TMPVAR__WAITLABEL_2__" ) ; 
+                        DEVICEREADY  .Value = (ushort) ( 0 ) ; 
+                        RECONNECT (  __context__  ) ; 
+                        }
                     }
                 
                 

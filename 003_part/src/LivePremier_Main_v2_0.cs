@@ -416,7 +416,13 @@ object EXTERNIPADDRESS_OnChange_5 ( Object __EventInfo__ )
         if ( Functions.TestForTrue  ( ( ENABLEMODULE  .Value)  ) ) 
             {
             __context__.SourceCodeLine = 271;
-            libEvnenix.EvnenixInterface.disconnect( ) ; 
+            if ( Functions.TestForTrue  ( ( CONNECTED  .Value)  ) ) libEvnenix.EvnenixInterface.disconnect( ) ; 
+            else 
+                {
+                CancelWait ( "__SPLS_TMPVAR__WAITLABEL_1__" ) ; 
+                DEVICEREADY  .Value = (ushort) ( 0 ) ; 
+                RECONNECT (  __context__  ) ; 
+                }
             }
         
         
