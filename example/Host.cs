@@ -38,6 +38,7 @@ namespace LivePremierExample
         /// <summary>The number of SIGNAL or SIGNAL[i] among the signals of that kind.</summary>
         public uint Number(string kind, string signal)
         {
+            string asked = signal;
             int index = 1, open = signal.IndexOf('[');
             if (open > 0)
             {
@@ -45,8 +46,9 @@ namespace LivePremierExample
                 signal = signal.Substring(0, open);
             }
             uint first;
-            if (!signals.TryGetValue(kind, out Dictionary<string, uint> names) || !names.TryGetValue(signal, out first))
-                throw new ArgumentException("no " + kind + " " + signal + " in " + Instance);
+            if (!signals.TryGetValue(kind, out Dictionary<string, uint> names) || !names.TryGetValue(signal, out first)
+                || index < 1 || Name(kind, (uint)(first + index - 1)) != (open > 0 || arrays.Contains(signal) ? signal + "[" + index + "]" : signal))
+                throw new ArgumentException("no " + kind + " " + asked + " in " + Instance);
             return (uint)(first + index - 1);
         }
 

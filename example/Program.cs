@@ -10,5 +10,5 @@ while ((command = Console.ReadLine()) != null)
 {
     if (command.Trim().Length == 0) continue;
     try { host.Execute(command); }
-    catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+    catch (Exception e) { Console.WriteLine("error: " + command.Trim() + ": " + e.Message); }
 }
