@@ -34,6 +34,7 @@ namespace LivePremierTests
             r = Parse("\"DeviceObject/$input/@items/_?_VAL_!_/status\"",
                 "{\"op\":\"replace\",\"path\":\"DeviceObject/$input/@items/IN_3/status\",\"value\":{\"@props\":{\"$x\":1}}}");
             Assert.Equal("{\"props\":{\"x\":1}}", r.value);
+            Assert.Equal("", Parse("\"DeviceObject/$input/@items/_?_VAL_!_/status\"", "{\"op\":\"get\",\"path\":\"DeviceObject/$input/@items/IN_3/status\"}").value);
             Assert.False(new Parser("\"DeviceObject/$input/@items/_?_VAL_!_/control/@props/freeze\"")
                 .retrieveDataResp("{\"op\":\"replace\",\"path\":\"DeviceObject/$still/@items/1/control/@props/label\",\"value\":\"x\"}"));
         }
@@ -53,6 +54,7 @@ namespace LivePremierTests
 
             Dispatch.Quietly(() =>
             {
+                Dispatch.Receive("\u0004"); // an empty frame first
                 Dispatch.Receive("{\"op\":\"replace\",\"path\":\"TestObject/1/@props/x\",\"val");
                 Assert.Empty(got);
                 Dispatch.Receive("ue\":5}\u0004{\"op\":\"replace\",\"path\":\"TestObject/2/@props\",\"value\":{}}\u0004{\"op\":\"replace\",\"path\":\"TestObject/3/@pr");

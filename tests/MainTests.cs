@@ -94,6 +94,7 @@ namespace LivePremierTests
             var shown = new ManualResetEventSlim();
             Action<string, string> watch = (name, value) => { if (name == "Main.MESSAGE" && value == "EVNENIX-ERROR. Msg:Path not found: DeviceObject/no/such/path") shown.Set(); };
             rig.Host.OutputChanged += watch;
+            Dispatch.Feed("{\"error\":{\"code\":\"BAD_REQUEST\",\"message\":{\"text\":\"x\"}}}"); // one that can't be read stops no later frame
             libEvnenix.EvnenixInterface.send(libEvnenix.EvnenixInterface.buildGetFunction("DeviceObject/no/such/path"));
             Assert.True(shown.Wait(10000));
             rig.Host.OutputChanged -= watch;

@@ -43,7 +43,7 @@ namespace libEvnenix
 
         public string getElt(ushort index)
         {
-            if (index >= this.dataElts.Length)
+            if (index >= this.count)
             {
                 TdLogger.err("Wrong dataElts index:" + (index+1));
                 return "";
@@ -148,6 +148,7 @@ namespace libEvnenix
                                     {
                                         parserList[j].addNewCallback(newRegister.parserList[i].getCallback(indexReg));
                                     }
+                                    break;
                                 }
                             }
                             if (!found)
@@ -361,7 +362,7 @@ namespace libEvnenix
                 while (true)
                 {
                     if ((beginObject = EvnenixInterface.internalBuffer.IndexOf('{')) >= 0
-                        && ((endObject = EvnenixInterface.internalBuffer.IndexOf((char)(4))) > 0)
+                        && ((endObject = EvnenixInterface.internalBuffer.IndexOf((char)(4))) >= 0)
                         )
                     {
 
@@ -375,60 +376,67 @@ namespace libEvnenix
                             TdLogger.err("Exception: " + e.Message);
                             continue;
                         }
-                        if (currentFrame.Contains("Subscriptions"))
+                        try
                         {
-                            nbSubscriptionToProcess--;
-                            if (nbSubscriptionToProcess == 0 && onReady != null)
+                            if (currentFrame.Contains("Subscriptions"))
                             {
-                                onReady();
+                                nbSubscriptionToProcess--;
+                                if (nbSubscriptionToProcess == 0 && onReady != null)
+                                {
+                                    onReady();
+                                }
+                                continue;
                             }
-                            continue;
-                        }
-                        if (string.IsNullOrEmpty(currentFrame))
-                        {
-                            continue;
-                        }
-
-                        if (currentFrame.Contains("DeviceObject/system/network/adapter/@props/mac"))
-                        {
-                            extractMac(currentFrame);
-                            if (serialNb.Length > 0)
-                                calculateAndCheckLicence();
-                        }
-                        else if (currentFrame.Contains("DeviceObject/system/serial/@props/serialNum"))
-                        {
-                            serialNb = extractResponseValue(currentFrame).Replace("\"", "");
-                            if (macAddress.Length > 0)
-                                calculateAndCheckLicence();
-                        }
-                        else if (currentFrame.Contains("{\"error\":{\"code\":"))
-                        {
-                            if (errorFn != null)
+                            if (string.IsNullOrEmpty(currentFrame))
                             {
-                                ErrorsHandler errorHandle = ErrorsHandler.deserialize(currentFrame);
-                                ResponseStruct toReturn = new ResponseStruct();
-                                toReturn.dataElts = new string[2];
-                                toReturn.dataElts[0] = errorHandle.error.code;
-                                toReturn.dataElts[1] = errorHandle.error.message;
-                                toReturn.value = "ERROR";
-                                errorFn(toReturn);
-                            }
-                            else TdLogger.err("Evnenix Error: " + currentFrame);
-                            continue;
-                        }
-
-                        else
-                        {
-                            bool found = false;
-                            for (int i = 0; (parserList != null && i < parserList.Count); i++)
-                            {
-                                found |= EvnenixInterface.parserList[i].retrieveDataResp(currentFrame);
-                                if(found)
-                                    break;
+                                continue;
                             }
 
-                            if (!found)
-                                CrestronConsole.PrintLine("Not handled:" + currentFrame);
+                            if (currentFrame.Contains("DeviceObject/system/network/adapter/@props/mac"))
+                            {
+                                extractMac(currentFrame);
+                                if (serialNb.Length > 0)
+                                    calculateAndCheckLicence();
+                            }
+                            else if (currentFrame.Contains("DeviceObject/system/serial/@props/serialNum"))
+                            {
+                                serialNb = extractResponseValue(currentFrame).Replace("\"", "");
+                                if (macAddress.Length > 0)
+                                    calculateAndCheckLicence();
+                            }
+                            else if (currentFrame.Contains("{\"error\":{\"code\":"))
+                            {
+                                if (errorFn != null)
+                                {
+                                    ErrorsHandler errorHandle = ErrorsHandler.deserialize(currentFrame);
+                                    ResponseStruct toReturn = new ResponseStruct();
+                                    toReturn.dataElts = new string[2];
+                                    toReturn.dataElts[0] = errorHandle.error.code;
+                                    toReturn.dataElts[1] = errorHandle.error.message;
+                                    toReturn.value = "ERROR";
+                                    errorFn(toReturn);
+                                }
+                                else TdLogger.err("Evnenix Error: " + currentFrame);
+                                continue;
+                            }
+
+                            else
+                            {
+                                bool found = false;
+                                for (int i = 0; (parserList != null && i < parserList.Count); i++)
+                                {
+                                    found |= EvnenixInterface.parserList[i].retrieveDataResp(currentFrame);
+                                    if(found)
+                                        break;
+                                }
+
+                                if (!found)
+                                    CrestronConsole.PrintLine("Not handled:" + currentFrame);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            TdLogger.err("Could not process frame: " + currentFrame + "\n" + e.Message);
                         }
 
                     }

@@ -140,12 +140,13 @@ namespace libEvnenix
                         catch (Exception e) 
                         {
                             TdLogger.err("Exception :" + e.Message);
+                            resp.status = false;
                             break;
                         }
                     }
 
                     int startValueIdx = input.IndexOf(VALUE_TAG) + VALUE_TAG.Length;
-                    if (startValueIdx > -1)
+                    if (startValueIdx >= VALUE_TAG.Length)
                     {
                         int valueLength = input.Length - startValueIdx - 1;
                         resp.value = input.Substring(startValueIdx, valueLength).Replace("@", "").Replace("$", "");

@@ -48,7 +48,7 @@ namespace libEvnenix.json.layers
         }
         public ushort hasStyle(string theStyle)
         {
-            bool hasStyle = value.style != null && value.style.Count > 0;
+            bool hasStyle = value != null && value.style != null && value.style.Count > 0;
             if (!hasStyle) return 0;
 
             for (int i = 0; i < value.style.Count ; ++i) {
