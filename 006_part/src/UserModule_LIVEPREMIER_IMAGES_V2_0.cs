@@ -354,6 +354,8 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
             PATH_STRING  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
             
             
+            __context__.SourceCodeLine = 203;
+            BUSY  .Value = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 204;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)48; 
@@ -390,6 +392,8 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
                 
                 __context__.SourceCodeLine = 211;
                 } 
+            __context__.SourceCodeLine = 222;
+            BUSY  .Value = (ushort) ( 0 ) ; 
             
             
             }

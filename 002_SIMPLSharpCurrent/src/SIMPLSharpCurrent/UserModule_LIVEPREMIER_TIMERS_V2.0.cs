@@ -514,6 +514,8 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
                         
                     
                     __context__.SourceCodeLine = 300;
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( TMPTIMERMODESTRING ) == 0 ))  ) ) 
+                        return this; 
                     TMPSTR  . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$timer/@items/TIMER_" + Functions.ItoA (  (int) ( TMPTIMERINDEX ) ) + "/control/@props/type\", \"value\":\"" + TMPTIMERMODESTRING + "\"}"  ) ; 
                     __context__.SourceCodeLine = 301;
                     SENDTODEVICE (  __context__ , TMPSTR) ; 

@@ -1226,6 +1226,8 @@ public void LAYERCAPABILITIESCALLBACK ( libEvnenix.ResponseStruct  RESP )
     {
     SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
     __context__.SourceCodeLine = 646;
+    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Atoi( RESP.dataElts[0] ) == 0 ))  ) ) 
+        return ; 
     LAYERCAPABILITIES_FB [ (int)( Functions.Atoi( RESP.dataElts[0] ) ) ]  .UpdateValue ( libEvnenix.EvnenixInterface.extractValueString( (string)( RESP.value .ToString() ))  ) ; 
     }
     finally { ObjectFinallyHandler(); }
