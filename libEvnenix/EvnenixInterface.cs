@@ -718,7 +718,7 @@ namespace libEvnenix
         /// <param name="val">per default 0, if 1 = enable, if 0 = disable</param>
         public static void enableSimplSharpLog(ushort val)
         {
-            TdLogger.enabled = (val == 0 ? false : true);
+            TdLogger.enabled = val != 0;
         }
     }
 }

@@ -16,8 +16,8 @@ namespace libEvnenix.Connection
         /// <summary>
         /// Interface for calling back the data subscribers
         /// </summary>
-        /// <param name="state"></param>
-        public delegate void NewDataFct(string state);
+        /// <param name="data"></param>
+        public delegate void NewDataFct(string data);
 
         // Init variables
         protected TCPClient client;

@@ -42,11 +42,11 @@ namespace libEvnenix.Connection
             }
             else
             {
-                byte[] mac = new byte[102];
+                byte[] packet = new byte[102];
 
                 for (int i = 0; i <= 5; i++) //6 bytes of FF
                 {
-                    mac[i] = 255;
+                    packet[i] = 255;
                 }
 
                 // separate each bytes
@@ -67,12 +67,12 @@ namespace libEvnenix.Connection
                 else
                 {
                     // create packet 
-                    int s = 6;
+                    int offset = 6;
                     for (int j = 0; j < 16; j++) //16 times mac
                     {
                         for (int o = 0; o < 6; o++) //6  bytes
                         {
-                            mac[s + j * 6 + o] = (byte) Convert.ToInt32(macBytes[o], 16);
+                            packet[offset + j * 6 + o] = (byte) Convert.ToInt32(macBytes[o], 16);
 
                         }
 
@@ -87,7 +87,7 @@ namespace libEvnenix.Connection
                     {
                         for (int i = 0; i < nbRetry; i++)
                         {
-                            client.SendData(mac, mac.Length, broadcastAddress, port);
+                            client.SendData(packet, packet.Length, broadcastAddress, port);
                             delay(1000);
                         }
 

@@ -55,7 +55,7 @@ namespace libEvnenix.json.inputs
         }
     }
 
-    public class InputPlugProps2
+    public class InputPlugSignalProps
     {
         public int aspectHeight
         {
@@ -276,7 +276,7 @@ namespace libEvnenix.json.inputs
 
     public class Signal
     {
-        public InputPlugProps2 props
+        public InputPlugSignalProps props
         {
             get;
             set;
