@@ -2,7 +2,6 @@ using System;
 using Crestron.SimplSharp;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
-using Crestron.SimplSharp.Reflection;
 namespace UserModule_AUDIOSOURCESELECTION
 {
     public class UserModuleClass_AUDIOSOURCESELECTION : SplusObject

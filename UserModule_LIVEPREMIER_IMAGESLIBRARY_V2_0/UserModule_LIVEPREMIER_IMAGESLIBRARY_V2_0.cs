@@ -1,8 +1,6 @@
 using System;
 using Crestron.Logos.SplusObjects;
 using Crestron.Logos.SplusLibrary;
-using UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0;
-using Amib.Threading.Internal;
 using Crestron.SimplSharp;
 using libEvnenix;
 using libEvnenix.json.images;
@@ -38,7 +36,6 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 		IMAGEDIMENSION[] DIMENSIONLIST;
 		SplusNVRAM _SplusNVRAM = null;
 		
-		#region class LOG
 		
 		void LOG( SplusExecutionContext __context__, CrestronString MSG1 , CrestronString MSG2 ) 
 			{
@@ -58,10 +55,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			}
 			
 		
-		#endregion
 		
 		
-		#region class WARN
 		
 		void WARN( SplusExecutionContext __context__, CrestronString MSG1 , CrestronString MSG2 ) 
 			{
@@ -83,10 +78,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			}
 			
 		
-		#endregion
 		
 		
-		#region class ERR
 		
 		void ERR( SplusExecutionContext __context__, CrestronString MSG1 , CrestronString MSG2 ) 
 			{
@@ -108,10 +101,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			}
 			
 		
-		#endregion
 		
 		
-		#region class SENDTODEVICE
 		
 		void SENDTODEVICE( SplusExecutionContext __context__, CrestronString TOSEND ) 
 			{
@@ -127,10 +118,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			}
 			
 		
-		#endregion
 		
 		
-		#region class DISPLAYFORMAT
 		
 		void DISPLAYFORMAT( SplusExecutionContext __context__, ushort INDEX ) 
 			{
@@ -147,10 +136,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			}
 			
 		
-		#endregion
 		
 		
-		#region class IMAGEVALIDCALLBACK
 		
 		public void IMAGESTATUSCALLBACK( ResponseStruct RESP )
 			{
@@ -163,7 +150,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 123;
-				INDEX = (ushort) ( Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ) ; 
+				INDEX = (ushort) ( Functions.Atoi( RESP .dataElts[ 0 ] ) ) ; 
 				__context__.SourceCodeLine = 124;
 				V . deserialize ( RESP.value.ToString() ) ; 
 				__context__.SourceCodeLine = 125;
@@ -212,7 +199,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 144;
-				VALID_FB[ Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ] .Value = (ushort) ( EvnenixInterface.isValueTrue( RESP .value.ToString())  ) ; 
+				VALID_FB[ Functions.Atoi( RESP .dataElts[ 0 ] ) ] .Value = (ushort) ( EvnenixInterface.isValueTrue( RESP .value.ToString())  ) ; 
 				
 				}
 				
@@ -220,10 +207,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			finally { ObjectFinallyHandler(); }
 			}
 			
-		#endregion
 		
 		
-		#region class IMAGEUSEDCALLBACK
 		
 		public void IMAGEUSEDCALLBACK( ResponseStruct RESP )
 			{
@@ -232,7 +217,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 148;
-				USED_FB[ Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ] .Value = (ushort) ( EvnenixInterface.isValueTrue( RESP .value.ToString())  ) ; 
+				USED_FB[ Functions.Atoi( RESP .dataElts[ 0 ] ) ] .Value = (ushort) ( EvnenixInterface.isValueTrue( RESP .value.ToString())  ) ; 
 				
 				}
 				
@@ -240,10 +225,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			finally { ObjectFinallyHandler(); }
 			}
 			
-		#endregion
 		
 		
-		#region class IMAGEWIDTHCALLBACK
 		
 		public void IMAGEWIDTHCALLBACK( ResponseStruct RESP )
 			{
@@ -254,9 +237,9 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 153;
-				INDEX = (ushort) ( Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ) ; 
+				INDEX = (ushort) ( Functions.Atoi( RESP .dataElts[ 0 ] ) ) ; 
 				__context__.SourceCodeLine = 154;
-				DIMENSIONLIST [ INDEX] . WIDTH  = (ushort) ( Functions.Atoi( ( CrestronString )( RESP .value ) ) ) ; 
+				DIMENSIONLIST [ INDEX] . WIDTH  = (ushort) ( Functions.Atoi( RESP .value ) ) ; 
 				__context__.SourceCodeLine = 155;
 				DISPLAYFORMAT ( __context__, INDEX) ; 
 				
@@ -276,9 +259,9 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 160;
-				INDEX = (ushort) ( Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ) ; 
+				INDEX = (ushort) ( Functions.Atoi( RESP .dataElts[ 0 ] ) ) ; 
 				__context__.SourceCodeLine = 161;
-				DIMENSIONLIST [ INDEX] . HEIGHT  = (ushort) ( Functions.Atoi( ( CrestronString )( RESP .value ) ) ) ; 
+				DIMENSIONLIST [ INDEX] . HEIGHT  = (ushort) ( Functions.Atoi( RESP .value ) ) ; 
 				__context__.SourceCodeLine = 162;
 				DISPLAYFORMAT ( __context__, INDEX) ; 
 				
@@ -289,10 +272,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			finally { ObjectFinallyHandler(); }
 			}
 			
-		#endregion
 		
 		
-		#region class IMAGECAPABILITIESCALLBACK
 		
 		public void IMAGECAPABILITIESCALLBACK( ResponseStruct RESP )
 			{
@@ -301,7 +282,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 166;
-				CAPABILITIES_FB[ Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ]  .UpdateValue ( EvnenixInterface . extractValueString ( RESP.value.ToString() )  ) ; 
+				CAPABILITIES_FB[ Functions.Atoi( RESP .dataElts[ 0 ] ) ]  .UpdateValue ( EvnenixInterface . extractValueString ( RESP.value.ToString() )  ) ; 
 				
 				}
 				
@@ -309,10 +290,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			finally { ObjectFinallyHandler(); }
 			}
 			
-		#endregion
 		
 		
-		#region class FILENAMECALLBACK
 		
 		public void FILENAMECALLBACK( ResponseStruct RESP )
 			{
@@ -321,7 +300,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 170;
-				FILENAME_FB[ Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ]  .UpdateValue ( EvnenixInterface . extractValueString ( RESP.value.ToString() )  ) ; 
+				FILENAME_FB[ Functions.Atoi( RESP .dataElts[ 0 ] ) ]  .UpdateValue ( EvnenixInterface . extractValueString ( RESP.value.ToString() )  ) ; 
 				
 				}
 				
@@ -329,10 +308,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			finally { ObjectFinallyHandler(); }
 			}
 			
-		#endregion
 		
 		
-		#region class SOURCEIMAGECALLBACK
 		
 		public void SOURCEIMAGECALLBACK( ResponseStruct RESP )
 			{
@@ -341,7 +318,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
 				
 				__context__.SourceCodeLine = 174;
-				IMAGEAFFECTATION_FB[ Functions.Atoi( ( CrestronString )( RESP .dataElts[ 0 ] ) ) ] .Value = (ushort) ( Functions.Atoi( ( CrestronString )( RESP .value ) ) ) ; 
+				IMAGEAFFECTATION_FB[ Functions.Atoi( RESP .dataElts[ 0 ] ) ] .Value = (ushort) ( Functions.Atoi( RESP .value ) ) ; 
 				
 				}
 				
@@ -349,10 +326,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			finally { ObjectFinallyHandler(); }
 			}
 			
-		#endregion
 		
 		
-		#region class REFRESHINFOS
 		
 		void REFRESHINFOSFN( SplusExecutionContext __context__ ) 
 			{
@@ -372,7 +347,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				__context__.SourceCodeLine = 187;
 				MakeString ( TMP , "DeviceObject/$still/library/$bank/@items/{0:d}/status/@props", (short)I) ; 
 				__context__.SourceCodeLine = 188;
-				SENDTODEVICE (  __context__ , ( CrestronString )( libEvnenix.EvnenixInterface.buildGetFunction( TMP.ToString() )) ) ; 
+				SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TMP.ToString() ) ) ; 
 				__context__.SourceCodeLine = 184;
 				}
 			
@@ -387,7 +362,7 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 				__context__.SourceCodeLine = 193;
 				MakeString ( TMP , "DeviceObject/$still/@items/{0:d}/control/@props/source", (short)I) ; 
 				__context__.SourceCodeLine = 194;
-				SENDTODEVICE (  __context__ , ( CrestronString )( libEvnenix.EvnenixInterface.buildGetFunction( TMP.ToString() )) ) ; 
+				SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TMP.ToString() ) ) ; 
 				__context__.SourceCodeLine = 191;
 				}
 			
@@ -426,10 +401,8 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			
 			}
 			
-		#endregion
 		
 		
-		#region class IMAGEAFFECTATION_CMD
 		
 		object IMAGEAFFECTATION_CMD_OnChange_1 ( Object __EventInfo__ )
 		
@@ -459,7 +432,6 @@ namespace UserModule_LIVEPREMIER_IMAGESLIBRARY_V2_0
 			
 			}
 			
-		#endregion
 		
 
 public override object FunctionMain (  object __obj__ ) 
@@ -634,9 +606,9 @@ public class __CEvent__ : CEvent
     {
     public __CEvent__() {}
     public void Close() { base.Close(); }
-    public int Reset() { return (base.Reset() == true) ? 1 : 0; }
-    public int Set() { return (base.Set() == true) ? 1 : 0; }
-    public int Wait( int timeOutInMs ) { return (base.Wait( timeOutInMs ) == true) ? 1 : 0; }
+    public int Reset() { return base.Reset() ? 1 : 0; }
+    public int Set() { return base.Set() ? 1 : 0; }
+    public int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) ? 1 : 0; }
     }
     
 public class __CMutex__ : CMutex
@@ -644,7 +616,7 @@ public class __CMutex__ : CMutex
     public __CMutex__() {}
     public void Close() { base.Close(); }
     public void ReleaseMutex() { base.ReleaseMutex(); }
-    public int WaitForMutex() { return (base.WaitForMutex() == true) ? 1 : 0; }
+    public int WaitForMutex() { return base.WaitForMutex() ? 1 : 0; }
     }
 }
 [SplusStructAttribute(-1, true, false)]

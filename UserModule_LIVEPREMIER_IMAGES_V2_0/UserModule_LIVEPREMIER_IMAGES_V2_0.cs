@@ -242,7 +242,7 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
                 __context__.SourceCodeLine = 163;
                 MakeString ( PATH_STRING , "DeviceObject/preconfig/stills/current/$still/@items/{0:d}/status/@props/capability", NIMAGE) ; 
                 __context__.SourceCodeLine = 164;
-                SENDTODEVICE (  __context__ , ((libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )))) ; 
+                SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )) ; 
             }
             finally
                 { ObjectFinallyHandler(); }
@@ -269,7 +269,7 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
                 __context__.SourceCodeLine = 173;
                 MakeString ( PATH_STRING , "DeviceObject/preconfig/stills/current/$still/@items/{0:d}/status/@props/capability", NIMAGE) ; 
                 __context__.SourceCodeLine = 174;
-                SENDTODEVICE (  __context__ , ((libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )))) ; 
+                SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )) ; 
             }
             finally
                 { ObjectFinallyHandler(); }
@@ -365,7 +365,7 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
                 __context__.SourceCodeLine = 207;
                 MakeString ( PATH_STRING , "DeviceObject/$still/@items/{0:d}/status", I) ; 
                 __context__.SourceCodeLine = 208;
-                SENDTODEVICE (  __context__ , ((libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )))) ; 
+                SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )) ; 
                 __context__.SourceCodeLine = 204;
                 } 
             
@@ -383,11 +383,11 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
                     __context__.SourceCodeLine = 216;
                     MakeString ( PATH_STRING , "DeviceObject/preconfig/stills/current/$still/@items/{0:d}/status/@props/capability", I) ; 
                     __context__.SourceCodeLine = 217;
-                    SENDTODEVICE (  __context__ , ((libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )))) ; 
+                    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )) ; 
                     __context__.SourceCodeLine = 219;
                     MakeString ( PATH_STRING , "DeviceObject/$still/@items/{0:d}/control/@props/label", I) ; 
                     __context__.SourceCodeLine = 220;
-                    SENDTODEVICE (  __context__ , ((libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )))) ; 
+                    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( PATH_STRING.ToString() )) ; 
                     } 
                 
                 __context__.SourceCodeLine = 211;
@@ -415,21 +415,21 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
         object REFRESHINFOS_OnPush_0 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __eInfo__ = (SignalEventArgs) __EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs) __EventInfo__;
             
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 230;
                 REFRESHINFOSFN (  __context__  ) ; 
                 
                 
             }
-            catch(Exception __e__)
-                { ObjectCatchHandler(__e__); }
+            catch(Exception e)
+                { ObjectCatchHandler(e); }
             finally
-                { ObjectFinallyHandler( __eInfo__ );
+                { ObjectFinallyHandler( __SignalEventArg__ );
                 }
                 
             return this;
@@ -497,8 +497,8 @@ namespace UserModule_LIVEPREMIER_IMAGES_V2_0
             
             
         }
-        catch(Exception __e__)
-            { ObjectCatchHandler(__e__); }
+        catch(Exception e)
+            { ObjectCatchHandler(e); }
         finally
             { ObjectFinallyHandler();
             }

@@ -3,8 +3,6 @@ using Crestron.SimplSharp;                          	// For Basic SIMPL# Classes
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 
-using libEvnenix;
-using libEvnenix.parser;
 using libEvnenix.json.infos;
 
 /**
@@ -233,7 +231,7 @@ public void INFOCALLBACK ( libEvnenix.ResponseStruct  RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 219;
-        if ( Functions.TestForTrue  ( ( Functions.Length( (CrestronString) RESP . value ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.Length( RESP . value ))  ) ) 
             {
             __context__.SourceCodeLine = 221;
             IV . deserialize ( RESP . value .ToString() ) ; 
@@ -311,94 +309,94 @@ public void RETRIEVEDEVICEINTERNALDATACALLBACK ( SimplSharpString MAC , SimplSha
     
 object ENABLEMODULE_OnPush_0 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 254;
         RECONNECT (  __context__  ) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
     
 object ENABLEMODULE_OnRelease_1 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         libEvnenix.EvnenixInterface.disconnect( ) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
     
 object SHUTDOWN_OnPush_2 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 256;
         SENDTODEVICE (  __context__ , "{\"op\":\"replace\",\"path\":\"DeviceObject/system/shutdown/cmd/@props/xRequest\",\"value\":\"SHUTDOWN\"}" ) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
     
 object REBOOT_OnPush_3 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 257;
         SENDTODEVICE (  __context__ , "{\"op\":\"replace\",\"path\":\"DeviceObject/system/shutdown/cmd/@props/xRequest\",\"value\":\"REBOOT\"}" ) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
     
 object WAKEONLAN_OnPush_4 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
-        libEvnenix.Connection.WoL. macAddress = (string)( THEMACADDRESS .ToString() ) ; 
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+        libEvnenix.Connection.WoL. macAddress = THEMACADDRESS.ToString() ; 
         libEvnenix.Connection.WoL. WakeUp ( "255.255.255.255"  , 9 ,  3 ) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
     
 object EXTERNIPADDRESS_OnChange_5 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 265;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( EXTERNIPADDRESS ) < 4 ))  ) ) 
             {
@@ -409,7 +407,7 @@ object EXTERNIPADDRESS_OnChange_5 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 267;
         THEIPADDRESS  .UpdateValue ( EXTERNIPADDRESS  ) ; 
         __context__.SourceCodeLine = 268;
-        libEvnenix.EvnenixInterface.setIPAddress( (string) ( THEIPADDRESS   .ToString() ) ) ; 
+        libEvnenix.EvnenixInterface.setIPAddress( THEIPADDRESS.ToString() ) ; 
         __context__.SourceCodeLine = 269;
         LOG (  __context__ , "theIPAddress = " , THEIPADDRESS ) ; 
         __context__.SourceCodeLine = 270;
@@ -428,17 +426,17 @@ object EXTERNIPADDRESS_OnChange_5 ( Object __EventInfo__ )
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
     
 object EXTERNMACADDRESS_OnChange_6 ( Object __EventInfo__ )
 {
-    Crestron.Logos.SplusObjects.SignalEventArgs __locatedEvent__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
+    Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__locatedEvent__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 275;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( EXTERNMACADDRESS ) >= 4 ))  ) ) 
             {
@@ -449,7 +447,7 @@ object EXTERNMACADDRESS_OnChange_6 ( Object __EventInfo__ )
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __locatedEvent__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -465,7 +463,7 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 285;
             WaitForInitializationComplete ( ) ; 
             __context__.SourceCodeLine = 286;
-            reg . name = (string) ( "EvnenixMain".ToString() ) ; 
+            reg . name = "EvnenixMain" ; 
             __context__.SourceCodeLine = 287;
             THEMACADDRESS  .UpdateValue ( MACADDRESS  ) ; 
             __context__.SourceCodeLine = 288;
@@ -661,7 +659,7 @@ public int IsNull(object obj)
         __context__.SourceCodeLine = 128;
         MakeString ( MSG , "{0}-WARN: {1} {2}", "EvnenixMain" , MSG1 , MSG2 ) ; 
         __context__.SourceCodeLine = 129;
-        libEvnenix.EvnenixInterface.displayMessage( (string) ( MSG.ToString() ) ) ; 
+        libEvnenix.EvnenixInterface.displayMessage( MSG.ToString() ) ; 
         __context__.SourceCodeLine = 130;
         Trace( "{0}\r\n", MSG) ; 
         }
@@ -675,7 +673,7 @@ public int IsNull(object obj)
         __context__.SourceCodeLine = 135;
         MakeString ( MSG , "{0}-ERROR: {1} {2}", "EvnenixMain" , MSG1 , MSG2 ) ; 
         __context__.SourceCodeLine = 136;
-        libEvnenix.EvnenixInterface.displayMessage( (string) ( MSG.ToString() ) ) ; 
+        libEvnenix.EvnenixInterface.displayMessage( MSG.ToString() ) ; 
         __context__.SourceCodeLine = 137;
         Trace( "{0}\r\n", MSG) ; 
         }
@@ -683,7 +681,7 @@ public int IsNull(object obj)
     private  void SENDTODEVICE (  SplusExecutionContext __context__, CrestronString TOSEND )
         {
         
-        libEvnenix.EvnenixInterface.send( (string) ( TOSEND.ToString() ) ) ; 
+        libEvnenix.EvnenixInterface.send( TOSEND.ToString() ) ; 
         __context__.SourceCodeLine = 144;
         Functions.Delay (  (int) ( 1 ) ) ; 
         
@@ -703,7 +701,7 @@ public int IsNull(object obj)
         __context__.SourceCodeLine = 150;
         RECONNECTING = (ushort) ( 1 ) ; 
         __context__.SourceCodeLine = 151;
-        while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( ( ENABLEMODULE  .Value) ) && Functions.TestForTrue( ( Functions.Not( libEvnenix.EvnenixInterface.connect( (string) ( THEIPADDRESS  .ToString() ) ,  (ushort) ( 10606) ,  (uint) ( 20480) ) )) )) ))  ) 
+        while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( ( ENABLEMODULE  .Value) ) && Functions.TestForTrue( ( Functions.Not( libEvnenix.EvnenixInterface.connect( THEIPADDRESS.ToString() ,  (ushort) ( 10606) ,  (uint) ( 20480) ) )) )) ))  ) 
             { 
             __context__.SourceCodeLine = 153;
             WARN (  __context__ , "Could not connect to", THEIPADDRESS ) ; 

@@ -116,7 +116,7 @@ namespace UserModule_LIVEPREMIER_MAIN_VC_V2_0
             TMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
             
             __context__.SourceCodeLine = 141;
-            MakeString ( TMP , "{0}-WARN:\u0020{1}\u0020{2}", "EvnenixMain" , MSG1 , MSG2 ) ; 
+            MakeString ( TMP , "{0}-WARN: {1} {2}", "EvnenixMain" , MSG1 , MSG2 ) ; 
             __context__.SourceCodeLine = 142;
             libEvnenix . EvnenixInterface . displayMessage ( TMP .ToString()) ; 
             __context__.SourceCodeLine = 143;
@@ -130,7 +130,7 @@ namespace UserModule_LIVEPREMIER_MAIN_VC_V2_0
             TMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
             
             __context__.SourceCodeLine = 148;
-            MakeString ( TMP , "{0}-ERROR:\u0020{1}\u0020{2}", "EvnenixMain" , MSG1 , MSG2 ) ; 
+            MakeString ( TMP , "{0}-ERROR: {1} {2}", "EvnenixMain" , MSG1 , MSG2 ) ; 
             __context__.SourceCodeLine = 149;
             libEvnenix . EvnenixInterface . displayMessage ( TMP .ToString()) ; 
             __context__.SourceCodeLine = 150;
@@ -360,7 +360,7 @@ namespace UserModule_LIVEPREMIER_MAIN_VC_V2_0
                 __context__.SourceCodeLine = 235;
                 CancelWait ( "CLEAR_MSG_TIMER" ) ; 
                 __context__.SourceCodeLine = 236;
-                MESSAGE  .UpdateValue ( "EVNENIX-ERROR.\u0020Msg:" + RESP . dataElts [ 1 ]  ) ; 
+                MESSAGE  .UpdateValue ( "EVNENIX-ERROR. Msg:" + RESP . dataElts [ 1 ]  ) ; 
                 __context__.SourceCodeLine = 237;
                 CLEARMESSAGE (  __context__  ) ; 
                 

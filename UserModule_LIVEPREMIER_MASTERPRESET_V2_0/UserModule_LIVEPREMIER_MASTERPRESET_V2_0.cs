@@ -59,8 +59,8 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
-                CrestronString _cTMP__1_;
-                _cTMP__1_  = new CrestronString( Encoding, 256, this );
+                CrestronString TMP;
+                TMP  = new CrestronString( Encoding, 256, this );
                 
                 __context__.SourceCodeLine = 190;
                 if ( Functions.TestForTrue  ( ( Functions.Not( PREVIEWPRESET_FB  .Value ))  ) ) 
@@ -74,9 +74,9 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 __context__.SourceCodeLine = 195;
                 TAKECMDASKED = (ushort) ( 1 ) ; 
                 __context__.SourceCodeLine = 196;
-                ( _cTMP__1_ ) . UpdateValue ( "DeviceObject/masterPresetBank/$bank/@items/" + ( PREVIEWPRESET_FB  .Value ).ToString() + "/status/@props/screenFilter"  ) ; 
+                TMP . UpdateValue ( "DeviceObject/masterPresetBank/$bank/@items/" + ( PREVIEWPRESET_FB  .Value ).ToString() + "/status/@props/screenFilter"  ) ; 
                 __context__.SourceCodeLine = 197;
-                SENDTODEVICE (  __context__ , ( libEvnenix.EvnenixInterface.buildGetFunction( ( _cTMP__1_ .ToString() ) ) )) ; 
+                SENDTODEVICE (  __context__ , ( libEvnenix.EvnenixInterface.buildGetFunction( TMP .ToString() ) )) ; 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
@@ -88,43 +88,43 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
         void LOG (  SplusExecutionContext __context__, CrestronString MSG1 , CrestronString MSG2 )
         
             { 
-            CrestronString _cTMP__2_;
-            _cTMP__2_  = new CrestronString( Encoding, 256, this );
+            CrestronString TMP;
+            TMP  = new CrestronString( Encoding, 256, this );
             
             __context__.SourceCodeLine = 81;
-            MakeString (  _cTMP__2_, "{0}: {1} {2}", "EvnenixMasterPreset", MSG1 , MSG2  ) ; 
+            MakeString (  TMP, "{0}: {1} {2}", "EvnenixMasterPreset", MSG1 , MSG2  ) ; 
             __context__.SourceCodeLine = 82;
-            Trace( "{0}\r\n", _cTMP__2_ ) ; 
+            Trace( "{0}\r\n", TMP ) ; 
             
             }
             
         void WARN (  SplusExecutionContext __context__, CrestronString MSG1 , CrestronString MSG2 )
         
             { 
-            CrestronString _cTMP__3_;
-            _cTMP__3_  = new CrestronString( Encoding, 256, this );
+            CrestronString TMP;
+            TMP  = new CrestronString( Encoding, 256, this );
             
             __context__.SourceCodeLine = 87;
-            MakeString (  _cTMP__3_, "{0}-WARN: {1} {2}", "EvnenixMasterPreset", MSG1 , MSG2  ) ; 
+            MakeString (  TMP, "{0}-WARN: {1} {2}", "EvnenixMasterPreset", MSG1 , MSG2  ) ; 
             __context__.SourceCodeLine = 88;
-            libEvnenix.EvnenixInterface.displayMessage ( ( _cTMP__3_ ) ) ; 
+            libEvnenix.EvnenixInterface.displayMessage ( TMP ) ; 
             __context__.SourceCodeLine = 89;
-            Trace( "{0}\r\n", _cTMP__3_ ) ; 
+            Trace( "{0}\r\n", TMP ) ; 
             
             }
             
         void ERR (  SplusExecutionContext __context__, CrestronString MSG1 , CrestronString MSG2 )
         
             { 
-            CrestronString _cTMP__4_;
-            _cTMP__4_  = new CrestronString( Encoding, 256, this );
+            CrestronString TMP;
+            TMP  = new CrestronString( Encoding, 256, this );
             
             __context__.SourceCodeLine = 94;
-            MakeString (  _cTMP__4_, "{0}-ERROR: {1} {2}", "EvnenixMasterPreset", MSG1 , MSG2  ) ; 
+            MakeString (  TMP, "{0}-ERROR: {1} {2}", "EvnenixMasterPreset", MSG1 , MSG2  ) ; 
             __context__.SourceCodeLine = 95;
-            libEvnenix.EvnenixInterface.displayMessage ( ( _cTMP__4_ ) ) ; 
+            libEvnenix.EvnenixInterface.displayMessage ( TMP ) ; 
             __context__.SourceCodeLine = 96;
-            Trace( "{0}\r\n", _cTMP__4_ ) ; 
+            Trace( "{0}\r\n", TMP ) ; 
             
             }
             
@@ -141,8 +141,8 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
         void APPLYRECALLPRESET (  SplusExecutionContext __context__, ushort PRESETINDEX , CrestronString LOCATION )
         
             { 
-            CrestronString _cTMP__5_;
-            _cTMP__5_  = new CrestronString( Encoding, 256, this );
+            CrestronString TMP;
+            TMP  = new CrestronString( Encoding, 256, this );
             
             __context__.SourceCodeLine = 109;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( PRESETINDEX > 100 )) || Functions.TestForTrue ( Functions.Not( VALID_FB[ PRESETINDEX ].Value )) ))  ) ) 
@@ -154,9 +154,9 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 } 
             
             __context__.SourceCodeLine = 114;
-            (_cTMP__5_) . UpdateValue ("{\"op\":\"replace\",\"path\":\"DeviceObject/masterPresetBank/control/load/$slot/@items/" +Functions.ItoA( PRESETINDEX ) + "/$preset/@items/" + LOCATION  + "/@props/xRequest\",\"value\":true}"  ) ; 
+            TMP . UpdateValue ("{\"op\":\"replace\",\"path\":\"DeviceObject/masterPresetBank/control/load/$slot/@items/" +Functions.ItoA( PRESETINDEX ) + "/$preset/@items/" + LOCATION  + "/@props/xRequest\",\"value\":true}"  ) ; 
             __context__.SourceCodeLine = 115;
-            SENDTODEVICE (  __context__ , ( _cTMP__5_ )) ; 
+            SENDTODEVICE (  __context__ , TMP ) ; 
             
             }
             
@@ -165,8 +165,8 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
             { 
             ushort PRESETIDXTOUSE = 0;
             
-            CrestronString RESPONSE;
-            RESPONSE  = new CrestronString( Encoding, 256, this );
+            CrestronString REQUEST;
+            REQUEST  = new CrestronString( Encoding, 256, this );
             
             
             try
@@ -174,16 +174,16 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
                 
                 __context__.SourceCodeLine = 125;
-                PRESETIDXTOUSE = (ushort) ( Functions.Atoi( (RESP.dataElts[ 0 ]  ) ) ) ; 
+                PRESETIDXTOUSE = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
                 __context__.SourceCodeLine = 126;
-                VALID_FB [ PRESETIDXTOUSE]. Value = (ushort) ( ((libEvnenix.EvnenixInterface.isValueTrue( ((RESP.value).ToString()) ) != 0)  ? 1 : 0) ) ; 
+                VALID_FB [ PRESETIDXTOUSE]. Value = (ushort) ( libEvnenix.EvnenixInterface.isValueTrue( RESP.value ) ) ; 
                 __context__.SourceCodeLine = 127;
                 if ( Functions.TestForTrue  ( ( VALID_FB[ PRESETIDXTOUSE ] .Value)  ) ) 
                     { 
                     __context__.SourceCodeLine = 129;
-                    MakeString ( RESPONSE , "DeviceObject/masterPresetBank/$bank/@items/{0:d}/control/@props/label", (short)PRESETIDXTOUSE) ; 
+                    MakeString ( REQUEST , "DeviceObject/masterPresetBank/$bank/@items/{0:d}/control/@props/label", (short)PRESETIDXTOUSE) ; 
                     __context__.SourceCodeLine = 130;
-                    SENDTODEVICE (  __context__ , ( libEvnenix.EvnenixInterface.buildGetFunction( ( RESPONSE .ToString() ) ) )) ; 
+                    SENDTODEVICE (  __context__ , ( libEvnenix.EvnenixInterface.buildGetFunction( REQUEST .ToString() ) )) ; 
                     } 
                 
             }
@@ -200,14 +200,14 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
                 
                 __context__.SourceCodeLine = 135;
-                (LABEL_FB[ Functions.Atoi( (RESP.dataElts[ 0 ]  ) ) ] ) . UpdateValue ( libEvnenix.EvnenixInterface.extractValueString( ((RESP.value).ToString()) )  ) ; 
+                LABEL_FB[ Functions.Atoi( RESP.dataElts[ 0 ] ) ] . UpdateValue ( libEvnenix.EvnenixInterface.extractValueString( RESP.value )  ) ; 
                 
             }
             finally { ObjectFinallyHandler(); }
             
             }
             
-        public void PRESETRECALLINGBACK (  libEvnenix.ResponseStruct RESP )
+        public void PRESETRECALLINGCALLBACK (  libEvnenix.ResponseStruct RESP )
         
             { 
             
@@ -219,18 +219,18 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 if ( Functions.TestForTrue  ( ( Functions.Find( "PREVIEW" , RESP.dataElts[ 1 ] ))  ) ) 
                     {
                     __context__.SourceCodeLine = 140;
-                    PREVIEWPRESET_FB.Value = (ushort) ( Functions.Atoi( (RESP.dataElts[ 0 ]  ) ) ) ; 
+                    PREVIEWPRESET_FB.Value = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
                     }
                 
                 __context__.SourceCodeLine = 141;
                 if ( Functions.TestForTrue  ( ( Functions.Find( "PROGRAM" , RESP.dataElts[ 1 ] ))  ) ) 
                     {
                     __context__.SourceCodeLine = 142;
-                    PROGRAMPRESET_FB.Value = (ushort) ( Functions.Atoi( (RESP.dataElts[ 0 ]  ) ) ) ; 
+                    PROGRAMPRESET_FB.Value = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
                     }
                 
                 __context__.SourceCodeLine = 143;
-                RECALLING_FB.Value = (ushort) ( ((libEvnenix.EvnenixInterface.isValueTrue( ((RESP.value).ToString()) ) != 0)  ? 1 : 0) ) ; 
+                RECALLING_FB.Value = (ushort) ( libEvnenix.EvnenixInterface.isValueTrue( RESP.value ) ) ; 
                 
             }
             finally { ObjectFinallyHandler(); }
@@ -246,8 +246,8 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
             libEvnenix.ResponseStruct SCREENFILTERS;
             SCREENFILTERS  = new libEvnenix.ResponseStruct();
             
-            CrestronString RESPONSE;
-            RESPONSE  = new CrestronString( Encoding, 256, this );
+            CrestronString REQUEST;
+            REQUEST  = new CrestronString( Encoding, 256, this );
             
             
             try
@@ -264,7 +264,7 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 __context__.SourceCodeLine = 153;
                 TAKECMDASKED = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 155;
-                libEvnenix.StringHelper.extractStringArrayFromValue( ((RESP.value).ToString()) , ref SCREENFILTERS ) ; 
+                libEvnenix.StringHelper.extractStringArrayFromValue( RESP.value , ref SCREENFILTERS ) ; 
                 __context__.SourceCodeLine = 156;
                 if ( Functions.TestForTrue  ( ( SCREENFILTERS.count)  ) ) 
                     { 
@@ -276,9 +276,9 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                     for ( I  = __FN_FORINIT_VAL__1; (I  >= __FN_FORINIT_VAL__1) && (I  <= __FN_FOREND_VAL__1) ; I  += (ushort)1) 
                         { 
                         __context__.SourceCodeLine = 161;
-                        RESPONSE  .UpdateValue ("{\"op\":\"replace\",\"path\":\"DeviceObject/$screenGroup/@items/" +SCREENFILTERS . getElt ( (ushort)( I )) + "/control/@props/xTake\", \"value\":true}"  ) ; 
+                        REQUEST  .UpdateValue ("{\"op\":\"replace\",\"path\":\"DeviceObject/$screenGroup/@items/" +SCREENFILTERS . getElt ( (ushort)( I )) + "/control/@props/xTake\", \"value\":true}"  ) ; 
                         __context__.SourceCodeLine = 162;
-                        SENDTODEVICE (  __context__ , ( RESPONSE .ToString() )) ; 
+                        SENDTODEVICE (  __context__ , REQUEST ) ; 
                         __context__.SourceCodeLine = 159;
                         } 
                     
@@ -294,8 +294,8 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
             { 
             ushort I = 0;
             
-            CrestronString _cTMP__8_;
-            _cTMP__8_  = new CrestronString( Encoding, 256, this );
+            CrestronString TMP;
+            TMP  = new CrestronString( Encoding, 256, this );
             
             __context__.SourceCodeLine = 171;
             ushort __FN_FOREND_VAL__1 = (ushort)100;
@@ -303,9 +303,9 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
             for ( I  = __FN_FORINIT_VAL__1; (I  >= __FN_FORINIT_VAL__1) && (I  <= __FN_FOREND_VAL__1) ; I  += (ushort)1) 
                 { 
                 __context__.SourceCodeLine = 173;
-                MakeString ( _cTMP__8_ , "DeviceObject/masterPresetBank/$bank/@items/{0:d}/status/@props/isValid", (short)I) ; 
+                MakeString ( TMP , "DeviceObject/masterPresetBank/$bank/@items/{0:d}/status/@props/isValid", (short)I) ; 
                 __context__.SourceCodeLine = 174;
-                SENDTODEVICE (  __context__ , ( libEvnenix.EvnenixInterface.buildGetFunction( ( _cTMP__8_ .ToString() ) ) )) ; 
+                SENDTODEVICE (  __context__ , ( libEvnenix.EvnenixInterface.buildGetFunction( TMP .ToString() ) )) ; 
                 __context__.SourceCodeLine = 171;
                 } 
             
@@ -388,7 +388,7 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V2_0
                 __context__.SourceCodeLine = 225;
                 REGISTERREPLY.addParserTemplate( "\"DeviceObject/masterPresetBank/control/load/$slot/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/@props/isLoading\"" )  ; 
                 __context__.SourceCodeLine = 226;
-                REGISTERREPLY  .parserFn  = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETRECALLINGBACK ) ; 
+                REGISTERREPLY  .parserFn  = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETRECALLINGCALLBACK ) ; 
                 __context__.SourceCodeLine = 228;
                 REGISTERREPLY.addParserTemplate( "\"DeviceObject/masterPresetBank/$bank/@items/_?_VAL_!_/status/@props/screenFilter\"" )  ; 
                 __context__.SourceCodeLine = 229;

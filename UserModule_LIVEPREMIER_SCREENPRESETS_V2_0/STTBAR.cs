@@ -1,7 +1,5 @@
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp; 
-using Crestron.SimplSharpPro;
-using Crestron.SimplSharpProInternal;
 
 namespace UserModule_LIVEPREMIER_SCREENPRESETS_V2_0
 {

@@ -191,7 +191,7 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
             {
                 SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
                 __context__.SourceCodeLine = 183;
-                TMPSTR  . UpdateValue ( libEvnenix . EvnenixInterface . extractValueString ( ((string)RESP.value) ) . ToString ()  ) ; 
+                TMPSTR  . UpdateValue ( libEvnenix . EvnenixInterface . extractValueString ( ((string)RESP.value) )  ) ; 
                 __context__.SourceCodeLine = 184;
                 TIMER_MODE_FB [ Functions.Atoi( RESP.dataElts[ 0 ] )] . Value = (ushort) ( GETTYPEVALUEFROMSTRING( __context__ , TMPSTR ) ) ; 
                 
@@ -229,7 +229,7 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
                 __context__.SourceCodeLine = 194;
                 TMPTIMERINDEX = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
                 __context__.SourceCodeLine = 195;
-                TMPSTR  . UpdateValue ( libEvnenix . EvnenixInterface . extractValueString ( ((string)RESP.value) ) . ToString ()  ) ; 
+                TMPSTR  . UpdateValue ( libEvnenix . EvnenixInterface . extractValueString ( ((string)RESP.value) )  ) ; 
                 __context__.SourceCodeLine = 196;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TMPSTR == "IDLE" ))  ) ) 
                     { 
@@ -481,7 +481,7 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
                     __context__.SourceCodeLine = 287;
                     TMPTIMERINDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArgs__ ) ) ; 
                     __context__.SourceCodeLine = 288;
-                    int __SPLS_TMPVAR__SWITCHSTATEMENT__1 = (int)((int)TIMER_MODE_CMD[ TMPTIMERINDEX ].UshortValue);
+                    int __SPLS_TMPVAR__SWITCHSTATEMENT__1 = (int)TIMER_MODE_CMD[ TMPTIMERINDEX ].UshortValue;
                     
                         { 
                         if ( Functions.TestForTrue  ( Functions.BoolToInt (1 == __SPLS_TMPVAR__SWITCHSTATEMENT__1))  ) 
@@ -591,27 +591,27 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
                 SplusExecutionContext __context__ = SplusFunctionMainStartCode();
                 
                 __context__.SourceCodeLine = 326;
-                TMPREGISTER . name = ((string)"EvnenixTimers")  ; 
+                TMPREGISTER . name = "EvnenixTimers"  ; 
                 __context__.SourceCodeLine = 327;
                 WaitForInitializationComplete ( ) ; 
                 __context__.SourceCodeLine = 331;
-                TMPREGISTER.addParserTemplate( ((string)"\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props/label\"") ) ; 
+                TMPREGISTER.addParserTemplate( "\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props/label\"" ) ; 
                 __context__.SourceCodeLine = 332;
                 TMPREGISTER . parserFn = TIMERLABELCALLBACK ; 
                 __context__.SourceCodeLine = 334;
-                TMPREGISTER.addParserTemplate( ((string)"\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props/type\"") ) ; 
+                TMPREGISTER.addParserTemplate( "\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props/type\"" ) ; 
                 __context__.SourceCodeLine = 335;
                 TMPREGISTER . parserFn = TIMERTYPECHANGEDCALLBACK ; 
                 __context__.SourceCodeLine = 337;
-                TMPREGISTER.addParserTemplate( ((string)"\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props/countdownDuration\"") ) ; 
+                TMPREGISTER.addParserTemplate( "\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props/countdownDuration\"" ) ; 
                 __context__.SourceCodeLine = 338;
                 TMPREGISTER . parserFn = TIMERCOUNTDOWNCHANGEDCALLBACK ; 
                 __context__.SourceCodeLine = 340;
-                TMPREGISTER.addParserTemplate( ((string)"\"DeviceObject/$timer/@items/_?_VAL_!_/status/@props/state\"") ) ; 
+                TMPREGISTER.addParserTemplate( "\"DeviceObject/$timer/@items/_?_VAL_!_/status/@props/state\"" ) ; 
                 __context__.SourceCodeLine = 341;
                 TMPREGISTER . parserFn = TIMERSTATECHNAGEDCALLBACK ; 
                 __context__.SourceCodeLine = 345;
-                TMPREGISTER.addParserTemplateNoRegister( ((string)"\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props\"") ) ; 
+                TMPREGISTER.addParserTemplateNoRegister( "\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props\"" ) ; 
                 __context__.SourceCodeLine = 346;
                 TMPREGISTER . parserFn = TIMERCONTROLSTATECALLBACK ; 
                 __context__.SourceCodeLine = 349;

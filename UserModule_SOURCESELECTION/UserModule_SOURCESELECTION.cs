@@ -2,7 +2,6 @@ using System;
 using Crestron.Logos.SplusObjects;
 using Crestron.Logos.SplusLibrary;
 using Crestron.SimplSharp;
-using Amib.Threading;
 namespace UserModule_SOURCESELECTION
 {
     public class UserModuleClass_SOURCESELECTION : SplusObject

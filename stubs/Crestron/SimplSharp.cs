@@ -1,4 +1,4 @@
-// Stand-in for the Crestron SIMPL# runtime (Crestron.SimplSharp*, Amib.Threading*): not Crestron's code, only the
+// Stand-in for the Crestron SIMPL# runtime (Crestron.SimplSharp*): not Crestron's code, only the
 // members that libEvnenix and the modules call, written from their callers, over plain .NET.
 using System;
 using System.Net;
@@ -200,9 +200,3 @@ namespace Crestron.SimplSharp.CrestronSockets
         }
     }
 }
-
-// Namespaces the modules import but take nothing from: a type each, so that they exist.
-namespace Crestron.SimplSharp.Reflection { internal class Namespace { } }
-namespace Crestron.SimplSharpPro { internal class Namespace { } }
-namespace Crestron.SimplSharpProInternal { internal class Namespace { } }
-namespace Amib.Threading.Internal { internal class Namespace { } }
