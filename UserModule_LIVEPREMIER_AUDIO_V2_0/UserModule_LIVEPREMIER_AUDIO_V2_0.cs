@@ -635,7 +635,7 @@ public void OUTPUTAUDIODETECTEDCALLBACK ( libEvnenix.ResponseStruct RESP )
         
         
         __context__.SourceCodeLine = 246;
-        VI = (ushort) ( FINDOUTPUTINDEX( __context__ , (libEvnenix.ResponseStruct )( RESP ) ) ) ; 
+        VI = (ushort) ( FINDOUTPUTINDEX( __context__ , RESP ) ) ; 
         __context__.SourceCodeLine = 247;
         if ( Functions.TestForTrue  ( ( Functions.Find( "OUTPUT" , RESP.dataElts[ 0 ] ))  ) ) 
             { 
@@ -671,7 +671,7 @@ public void OUTPUTAUDIOMUTECALLBACK ( libEvnenix.ResponseStruct RESP )
         
         
         __context__.SourceCodeLine = 255;
-        VI = (ushort) ( FINDOUTPUTINDEX( __context__ , (libEvnenix.ResponseStruct )( RESP ) ) ) ; 
+        VI = (ushort) ( FINDOUTPUTINDEX( __context__ , RESP ) ) ; 
         __context__.SourceCodeLine = 256;
         if ( Functions.TestForTrue  ( ( Functions.Find( "OUTPUT" , RESP.dataElts[ 0 ] ))  ) ) 
             { 
@@ -707,7 +707,7 @@ public void INPUTAUDIODETECTEDCALLBACK ( libEvnenix.ResponseStruct RESP )
         
         
         __context__.SourceCodeLine = 264;
-        VI = (ushort) ( FINDINPUTINDEX( __context__ , (libEvnenix.ResponseStruct )( RESP ) ) ) ; 
+        VI = (ushort) ( FINDINPUTINDEX( __context__ , RESP ) ) ; 
         __context__.SourceCodeLine = 265;
         if ( Functions.TestForTrue  ( ( Functions.Find( "INPUT" , RESP.dataElts[ 0 ] ))  ) ) 
             { 
@@ -743,7 +743,7 @@ public void INPUTAUDIOMUTECALLBACK ( libEvnenix.ResponseStruct RESP )
         
         
         __context__.SourceCodeLine = 273;
-        VI = (ushort) ( FINDINPUTINDEX( __context__ , (libEvnenix.ResponseStruct )( RESP ) ) ) ; 
+        VI = (ushort) ( FINDINPUTINDEX( __context__ , RESP ) ) ; 
         __context__.SourceCodeLine = 274;
         if ( Functions.TestForTrue  ( ( Functions.Find( "INPUT" , RESP.dataElts[ 0 ] ))  ) ) 
             { 
@@ -773,7 +773,7 @@ public void OUTPUTCURRENTSOURCECALLBACK ( libEvnenix.ResponseStruct RESP )
     { 
     ushort INDEX = 0;
     
-    ushort ACTWINSRCID = 0;
+    ushort ACTSRCID = 0;
     
     try
     {
@@ -783,21 +783,21 @@ public void OUTPUTCURRENTSOURCECALLBACK ( libEvnenix.ResponseStruct RESP )
         __context__.SourceCodeLine = 283;
         INDEX = (ushort) ( ( (Functions.Atoi( RESP.dataElts[ 0 ] ) - 1) * 8 + Functions.Atoi( RESP.dataElts[ 1 ] ) ) ) ; 
         __context__.SourceCodeLine = 284;
-        ACTWINSRCID = (ushort) ( GETOUTPUTSOURCE( __context__ , (libEvnenix.ResponseStruct )( RESP ) ) ) ; 
+        ACTSRCID = (ushort) ( GETOUTPUTSOURCE( __context__ , RESP ) ) ; 
         __context__.SourceCodeLine = 285;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue( Functions.Find( "OUTPUT" , RESP.dataElts[ 0 ] )) && Functions.TestForTrue( Functions.BoolToInt( OUTSRC_FB[ INDEX ].Value != ACTWINSRCID )) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue( Functions.Find( "OUTPUT" , RESP.dataElts[ 0 ] )) && Functions.TestForTrue( Functions.BoolToInt( OUTSRC_FB[ INDEX ].Value != ACTSRCID )) ))  ) ) 
             { 
             __context__.SourceCodeLine = 286;
-            OUTSRC_FB [ INDEX]  .Value = (ushort) ( ACTWINSRCID ) ; 
+            OUTSRC_FB [ INDEX]  .Value = (ushort) ( ACTSRCID ) ; 
             }
         
         else 
             {
             __context__.SourceCodeLine = 287;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue( Functions.Find( "DANTE" , RESP.dataElts[ 0 ] )) && Functions.TestForTrue( Functions.BoolToInt( DANTEOUTSRC_FB[ INDEX ].Value != ACTWINSRCID )) ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue( Functions.Find( "DANTE" , RESP.dataElts[ 0 ] )) && Functions.TestForTrue( Functions.BoolToInt( DANTEOUTSRC_FB[ INDEX ].Value != ACTSRCID )) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 288;
-                DANTEOUTSRC_FB [ INDEX]  .Value = (ushort) ( ACTWINSRCID ) ; 
+                DANTEOUTSRC_FB [ INDEX]  .Value = (ushort) ( ACTSRCID ) ; 
                 }
             
             } 
@@ -1011,7 +1011,7 @@ public override object FunctionMain (  object __obj__ )
         
         
         __context__.SourceCodeLine = 420;
-        REGS . name = "EvnenixAudio" . ToString () ; 
+        REGS . name = "EvnenixAudio" ; 
         __context__.SourceCodeLine = 421;
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 424;

@@ -49,27 +49,27 @@ namespace UserModule_LIVEPREMIER_INPUTS_V2_0
         SplusNVRAM _SplusNVRAM;
         
         
-        private void LOG (  SplusExecutionContext __context__, CrestronString @MSG1, CrestronString @MSG2 )
+        private void LOG (  SplusExecutionContext __context__, CrestronString MSG1, CrestronString MSG2 )
             { 
             CrestronString TXT;
             TXT  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
             
             
             __context__.SourceCodeLine = 87;
-            MakeString ( TXT , "{0}: {1} {2}", "EvnenixInputs" , @MSG1 , @MSG2 ) ; 
+            MakeString ( TXT , "{0}: {1} {2}", "EvnenixInputs" , MSG1 , MSG2 ) ; 
             __context__.SourceCodeLine = 88;
             Trace( "{0}\r\n", TXT ) ; 
             
             }
             
-        private void WARN (  SplusExecutionContext __context__, CrestronString @MSG1, CrestronString @MSG2 )
+        private void WARN (  SplusExecutionContext __context__, CrestronString MSG1, CrestronString MSG2 )
             { 
             CrestronString TXT;
             TXT  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
             
             
             __context__.SourceCodeLine = 93;
-            MakeString ( TXT , "{0}-WARN: {1} {2}", "EvnenixInputs" , @MSG1 , @MSG2 ) ; 
+            MakeString ( TXT , "{0}-WARN: {1} {2}", "EvnenixInputs" , MSG1 , MSG2 ) ; 
             __context__.SourceCodeLine = 94;
             libEvnenix.EvnenixInterface.displayMessage( TXT.ToString() ) ; 
             __context__.SourceCodeLine = 95;
@@ -77,14 +77,14 @@ namespace UserModule_LIVEPREMIER_INPUTS_V2_0
             
             }
             
-        private void ERR (  SplusExecutionContext __context__, CrestronString @MSG1, CrestronString @MSG2 )
+        private void ERR (  SplusExecutionContext __context__, CrestronString MSG1, CrestronString MSG2 )
             { 
             CrestronString TXT;
             TXT  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
             
             
             __context__.SourceCodeLine = 100;
-            MakeString ( TXT , "{0}-ERROR: {1} {2}", "EvnenixInputs" , @MSG1 , @MSG2 ) ; 
+            MakeString ( TXT , "{0}-ERROR: {1} {2}", "EvnenixInputs" , MSG1 , MSG2 ) ; 
             __context__.SourceCodeLine = 101;
             libEvnenix.EvnenixInterface.displayMessage( TXT.ToString() ) ; 
             __context__.SourceCodeLine = 102;
@@ -92,7 +92,7 @@ namespace UserModule_LIVEPREMIER_INPUTS_V2_0
             
             }
             
-        private void SENDTODEVICE (  SplusExecutionContext __context__, CrestronString @TOSEND )
+        private void SENDTODEVICE (  SplusExecutionContext __context__, CrestronString TOSEND )
             { 
             libEvnenix.EvnenixInterface.send( TOSEND.ToString() ) ; 
             __context__.SourceCodeLine = 109;
@@ -678,7 +678,7 @@ namespace UserModule_LIVEPREMIER_INPUTS_V2_0
         {
             SplusExecutionContext __context__ = SplusFunctionMainStartCode();
             __context__.SourceCodeLine = 316;
-            cbReg . name = ( "EvnenixInputs" ) .ToString(); 
+            cbReg . name = "EvnenixInputs" ; 
             __context__.SourceCodeLine = 317;
             WaitForInitializationComplete ( ) ; 
             __context__.SourceCodeLine = 321;

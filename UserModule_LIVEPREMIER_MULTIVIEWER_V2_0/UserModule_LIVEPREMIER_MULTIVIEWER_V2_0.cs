@@ -219,10 +219,10 @@ namespace UserModule_LIVEPREMIER_MULTIVIEWER_V2_0
         object REFRESHINFOS_OnPush_0 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+            SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
                 __context__.SourceCodeLine = 399;
@@ -231,7 +231,7 @@ namespace UserModule_LIVEPREMIER_MULTIVIEWER_V2_0
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler(__eInfo__); }
+            finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
         }
@@ -239,10 +239,10 @@ namespace UserModule_LIVEPREMIER_MULTIVIEWER_V2_0
     object ENABLEWIDGET_CMD_OnPush_1 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+        SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             CrestronString WIDGETID;
             WIDGETID  = new CrestronString( 5, this );
             
@@ -259,22 +259,22 @@ namespace UserModule_LIVEPREMIER_MULTIVIEWER_V2_0
                 __context__.SourceCodeLine = 408;
                 MakeString ( ERRMSG , "Multiviewer {0} is not enabled", MULTIVIEWERNAME ) ; 
                 __context__.SourceCodeLine = 409;
-                WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+                WARN (  __context__ , ERRMSG, "" ) ; 
                 __context__.SourceCodeLine = 410;
                 return this;
                 } 
             
             __context__.SourceCodeLine = 412;
-            WIDGETID . UpdateValue ( Functions.ItoA (  (int) ( (Functions.GetLastModifiedArrayIndex( __eInfo__ ) - 1) ) )  ) ; 
+            WIDGETID . UpdateValue ( Functions.ItoA (  (int) ( (Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) - 1) ) )  ) ; 
             __context__.SourceCodeLine = 413;
-            TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":true}" + "" ) ; 
+            TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":true}" ) ; 
             __context__.SourceCodeLine = 414;
             SENDTODEVICE (  __context__ , TOSEND) ; 
             
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler(__eInfo__); }
+        finally { ObjectFinallyHandler(__SignalEventArg__); }
         return this;
         
     }
@@ -282,10 +282,10 @@ namespace UserModule_LIVEPREMIER_MULTIVIEWER_V2_0
 object DISABLEWIDGET_CMD_OnPush_2 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString WIDGETID;
         WIDGETID  = new CrestronString( 5, this );
         
@@ -302,22 +302,22 @@ object DISABLEWIDGET_CMD_OnPush_2 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 423;
             MakeString ( ERRMSG , "Multiviewer {0} is not enabled", MULTIVIEWERNAME ) ; 
             __context__.SourceCodeLine = 424;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 425;
             return this;
             } 
         
         __context__.SourceCodeLine = 427;
-        WIDGETID . UpdateValue ( Functions.ItoA (  (int) ( (Functions.GetLastModifiedArrayIndex( __eInfo__ ) - 1) ) )  ) ; 
+        WIDGETID . UpdateValue ( Functions.ItoA (  (int) ( (Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) - 1) ) )  ) ; 
         __context__.SourceCodeLine = 428;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":false}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":false}" ) ; 
         __context__.SourceCodeLine = 429;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -325,10 +325,10 @@ object DISABLEWIDGET_CMD_OnPush_2 ( Object __EventInfo__ )
 object TOGGLEENABLEWIDGET_CMD_OnPush_3 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString WIDGETID;
         WIDGETID  = new CrestronString( 5, this );
         
@@ -345,24 +345,24 @@ object TOGGLEENABLEWIDGET_CMD_OnPush_3 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 438;
             MakeString ( ERRMSG , "Multiviewer {0} is not enabled", MULTIVIEWERNAME ) ; 
             __context__.SourceCodeLine = 439;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 440;
             return this;
             } 
         
         __context__.SourceCodeLine = 442;
-        WIDGETID . UpdateValue ( Functions.ItoA (  (int) ( (Functions.GetLastModifiedArrayIndex( __eInfo__ ) - 1) ) )  ) ; 
+        WIDGETID . UpdateValue ( Functions.ItoA (  (int) ( (Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) - 1) ) )  ) ; 
         __context__.SourceCodeLine = 443;
-        if ( Functions.TestForTrue  ( ( WIDGETENABLED_FB[ Functions.GetLastModifiedArrayIndex( __eInfo__ ) ].Value)  ) ) 
+        if ( Functions.TestForTrue  ( ( WIDGETENABLED_FB[ Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ].Value)  ) ) 
             { 
             __context__.SourceCodeLine = 444;
-            TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":false}" + "" ) ; 
+            TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":false}" ) ; 
             } 
         
         else 
             { 
             __context__.SourceCodeLine = 446;
-            TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":true}" + "" ) ; 
+            TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + WIDGETID  .ToString() + "/control/@props/enable\",\"value\":true}" ) ; 
             } 
         
         __context__.SourceCodeLine = 447;
@@ -371,7 +371,7 @@ object TOGGLEENABLEWIDGET_CMD_OnPush_3 ( Object __EventInfo__ )
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -379,10 +379,10 @@ object TOGGLEENABLEWIDGET_CMD_OnPush_3 ( Object __EventInfo__ )
 object WIDGETSOURCE_CMD_OnChange_4 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort WIDGETID = 0;
         CrestronString ERRMSG;
         ERRMSG  = new CrestronString( 256, this );
@@ -392,27 +392,27 @@ object WIDGETSOURCE_CMD_OnChange_4 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 454;
-        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __eInfo__ ) ) ; 
+        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 455;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( ENABLED_FB.Value ) ) || Functions.TestForTrue( Functions.Not( WIDGETENABLED_FB[ WIDGETID ].Value ) )))  ) ) 
             { 
             __context__.SourceCodeLine = 457;
             ERRMSG . UpdateValue ( "Multiviewer widget " + Functions.ItoA (  (int) ( WIDGETID ) ) + " is not enabled or is not available"  ) ; 
             __context__.SourceCodeLine = 458;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 459;
             return this;
             } 
         
         __context__.SourceCodeLine = 461;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) )  .ToString() + "/control/@props/source\",\"value\":\"" + GETSOURCESTRFROMINTEGER ( __context__ , (ushort)( WIDGETSOURCE_CMD[ WIDGETID ] .UshortValue )) + "\"}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) ) + "/control/@props/source\",\"value\":\"" + GETSOURCESTRFROMINTEGER ( __context__ , (ushort)( WIDGETSOURCE_CMD[ WIDGETID ] .UshortValue )) + "\"}" ) ; 
         __context__.SourceCodeLine = 462;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -420,10 +420,10 @@ object WIDGETSOURCE_CMD_OnChange_4 ( Object __EventInfo__ )
 object WIDGETTOP_CMD_OnChange_5 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort WIDGETID = 0;
         CrestronString ERRMSG;
         ERRMSG  = new CrestronString( 256, this );
@@ -433,27 +433,27 @@ object WIDGETTOP_CMD_OnChange_5 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 469;
-        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __eInfo__ ) ) ; 
+        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 470;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( ENABLED_FB.Value ) ) || Functions.TestForTrue( Functions.Not( WIDGETENABLED_FB[ WIDGETID ].Value ) )))  ) ) 
             { 
             __context__.SourceCodeLine = 472;
             ERRMSG . UpdateValue ( "Multiviewer widget " + Functions.ItoA (  (int) ( WIDGETID ) ) + " is not enabled or is not available"  ) ; 
             __context__.SourceCodeLine = 473;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 474;
             return this;
             } 
         
         __context__.SourceCodeLine = 476;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) )  .ToString() + "/control/@props/posV\",\"value\":" + Functions.ItoA (  (int) ( WIDGETTOP_CMD[ WIDGETID ] .UshortValue ) )  + "}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) ) + "/control/@props/posV\",\"value\":" + Functions.ItoA (  (int) ( WIDGETTOP_CMD[ WIDGETID ] .UshortValue ) )  + "}" ) ; 
         __context__.SourceCodeLine = 477;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -461,10 +461,10 @@ object WIDGETTOP_CMD_OnChange_5 ( Object __EventInfo__ )
 object WIDGETLEFT_CMD_OnChange_6 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort WIDGETID = 0;
         CrestronString ERRMSG;
         ERRMSG  = new CrestronString( 256, this );
@@ -474,27 +474,27 @@ object WIDGETLEFT_CMD_OnChange_6 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 484;
-        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __eInfo__ ) ) ; 
+        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 485;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( ENABLED_FB.Value ) ) || Functions.TestForTrue( Functions.Not( WIDGETENABLED_FB[ WIDGETID ].Value ) )))  ) ) 
             { 
             __context__.SourceCodeLine = 487;
             ERRMSG . UpdateValue ( "Multiviewer widget " + Functions.ItoA (  (int) ( WIDGETID ) ) + " is not enabled or is not available"  ) ; 
             __context__.SourceCodeLine = 488;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 489;
             return this;
             } 
         
         __context__.SourceCodeLine = 491;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) )  .ToString() + "/control/@props/posH\",\"value\":" + Functions.ItoA (  (int) ( WIDGETLEFT_CMD[ WIDGETID ] .UshortValue ) )  + "}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) ) + "/control/@props/posH\",\"value\":" + Functions.ItoA (  (int) ( WIDGETLEFT_CMD[ WIDGETID ] .UshortValue ) )  + "}" ) ; 
         __context__.SourceCodeLine = 492;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -502,10 +502,10 @@ object WIDGETLEFT_CMD_OnChange_6 ( Object __EventInfo__ )
 object WIDGETWIDTH_CMD_OnChange_7 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort WIDGETID = 0;
         CrestronString ERRMSG;
         ERRMSG  = new CrestronString( 256, this );
@@ -515,27 +515,27 @@ object WIDGETWIDTH_CMD_OnChange_7 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 499;
-        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __eInfo__ ) ) ; 
+        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 500;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( ENABLED_FB.Value ) ) || Functions.TestForTrue( Functions.Not( WIDGETENABLED_FB[ WIDGETID ].Value ) )))  ) ) 
             { 
             __context__.SourceCodeLine = 502;
             ERRMSG . UpdateValue ( "Multiviewer widget " + Functions.ItoA (  (int) ( WIDGETID ) ) + " is not enabled or is not available"  ) ; 
             __context__.SourceCodeLine = 503;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 504;
             return this;
             } 
         
         __context__.SourceCodeLine = 506;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) )  .ToString() + "/control/@props/sizeH\",\"value\":" + Functions.ItoA (  (int) ( WIDGETWIDTH_CMD[ WIDGETID ] .UshortValue ) )  + "}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) ) + "/control/@props/sizeH\",\"value\":" + Functions.ItoA (  (int) ( WIDGETWIDTH_CMD[ WIDGETID ] .UshortValue ) )  + "}" ) ; 
         __context__.SourceCodeLine = 507;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -543,10 +543,10 @@ object WIDGETWIDTH_CMD_OnChange_7 ( Object __EventInfo__ )
 object WIDGETHEIGHT_CMD_OnChange_8 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort WIDGETID = 0;
         CrestronString ERRMSG;
         ERRMSG  = new CrestronString( 256, this );
@@ -556,27 +556,27 @@ object WIDGETHEIGHT_CMD_OnChange_8 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 514;
-        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __eInfo__ ) ) ; 
+        WIDGETID = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 515;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.Not( ENABLED_FB.Value ) ) || Functions.TestForTrue( Functions.Not( WIDGETENABLED_FB[ WIDGETID ].Value ) )))  ) ) 
             { 
             __context__.SourceCodeLine = 517;
             ERRMSG . UpdateValue ( "Multiviewer widget " + Functions.ItoA (  (int) ( WIDGETID ) ) + " is not enabled or is not available"  ) ; 
             __context__.SourceCodeLine = 518;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 519;
             return this;
             } 
         
         __context__.SourceCodeLine = 521;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) )  .ToString() + "/control/@props/sizeV\",\"value\":" + Functions.ItoA (  (int) ( WIDGETHEIGHT_CMD[ WIDGETID ] .UshortValue ) )  + "}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (WIDGETID - 1) ) ) + "/control/@props/sizeV\",\"value\":" + Functions.ItoA (  (int) ( WIDGETHEIGHT_CMD[ WIDGETID ] .UshortValue ) )  + "}" ) ; 
         __context__.SourceCodeLine = 522;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -584,10 +584,10 @@ object WIDGETHEIGHT_CMD_OnChange_8 ( Object __EventInfo__ )
 object RECALLPRESET_CMD_OnChange_9 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eInfo__ = __EventInfo__ as SignalEventArgs;
+    SignalEventArgs __SignalEventArg__ = __EventInfo__ as SignalEventArgs;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode(__eInfo__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString ERRMSG;
         ERRMSG  = new CrestronString( 256, this );
         
@@ -601,7 +601,7 @@ object RECALLPRESET_CMD_OnChange_9 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 530;
             MakeString ( ERRMSG , "The multiviewer {0} is not enabled", MULTIVIEWERNAME ) ; 
             __context__.SourceCodeLine = 531;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 532;
             return this;
             } 
@@ -612,20 +612,20 @@ object RECALLPRESET_CMD_OnChange_9 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 536;
             ERRMSG . UpdateValue ( "Multiviewer preset " + Functions.ItoA (  (int) ( RECALLPRESET_CMD .UshortValue ) ) + " is not available" ) ; 
             __context__.SourceCodeLine = 537;
-            WARN (  __context__ , ERRMSG, (CrestronString)"" ) ; 
+            WARN (  __context__ , ERRMSG, "" ) ; 
             __context__.SourceCodeLine = 538;
             return this;
             } 
         
         __context__.SourceCodeLine = 540;
-        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/monitoringBank/control/load/$slot/@items/" + Functions.ItoA (  (int) ( RECALLPRESET_CMD .UshortValue ) )  + "/$output/@items/" + MULTIVIEWERNAME  .ToString() + "/@props/xRequest\", \"value\":true}" + "" ) ; 
+        TOSEND . UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/monitoringBank/control/load/$slot/@items/" + Functions.ItoA (  (int) ( RECALLPRESET_CMD .UshortValue ) )  + "/$output/@items/" + MULTIVIEWERNAME  .ToString() + "/@props/xRequest\", \"value\":true}" ) ; 
         __context__.SourceCodeLine = 541;
         SENDTODEVICE (  __context__ , TOSEND) ; 
         
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler(__eInfo__); }
+    finally { ObjectFinallyHandler(__SignalEventArg__); }
     return this;
     
 }
@@ -643,7 +643,7 @@ public void STATUSCALLBACK ( ResponseStruct RESP )
         __context__.SourceCodeLine = 240;
         AVAILABLE_FB.Value = (ushort) ( TSTATUSVAL.value.uIsAvailable ) ; 
         __context__.SourceCodeLine = 241;
-        VALIDOUTPUT_FB.Value = (ushort) ( Functions.FindNoCase( "TRUE", (CrestronString)TSTATUSVAL.value.isValid ) ) ; 
+        VALIDOUTPUT_FB.Value = (ushort) ( Functions.FindNoCase( "TRUE", TSTATUSVAL.value.isValid ) ) ; 
         __context__.SourceCodeLine = 242;
         ENABLED_FB.Value = (ushort) ( TSTATUSVAL.value.uIsEnabled ) ; 
         __context__.SourceCodeLine = 243;
@@ -692,7 +692,7 @@ private void RETRIEVEMONITORINGDATA (SplusExecutionContext __context__ )
         __context__.SourceCodeLine = 209;
         TOSEND . UpdateValue ( "DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/control/@props/label" ) ; 
         __context__.SourceCodeLine = 210;
-        SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
+        SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
         __context__.SourceCodeLine = 212;
         ILIMIT = (ushort) ( 63 ) ; 
         __context__.SourceCodeLine = 213;
@@ -704,15 +704,15 @@ private void RETRIEVEMONITORINGDATA (SplusExecutionContext __context__ )
             __context__.SourceCodeLine = 215;
             MakeString ( TOSEND , "DeviceObject/$monitoring/@items/{0}/layout/$widget/@items/{1:d}/status/@props/isEnabled", MULTIVIEWERNAME  , ISTEP ) ; 
             __context__.SourceCodeLine = 216;
-            SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
             __context__.SourceCodeLine = 217;
             MakeString ( TOSEND , "DeviceObject/$monitoring/@items/{0}/layout/$widget/@items/{1:d}/control/@props/source", MULTIVIEWERNAME  , ISTEP ) ; 
             __context__.SourceCodeLine = 218;
-            SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
             __context__.SourceCodeLine = 221;
             MakeString ( TOSEND , "DeviceObject/$monitoring/@items/{0}/layout/$widget/@items/{1:d}/status/@props", MULTIVIEWERNAME  , ISTEP ) ; 
             __context__.SourceCodeLine = 222;
-            SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
             __context__.SourceCodeLine = 213;
             } 
         
@@ -727,7 +727,7 @@ private void RETRIEVEMONITORINGDATA (SplusExecutionContext __context__ )
             __context__.SourceCodeLine = 227;
             MakeString ( TOSEND , "DeviceObject/monitoringBank/$bank/@items/{0:d}/status/@props/isValid", ISTEP ) ; 
             __context__.SourceCodeLine = 228;
-            SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOSEND.ToString() )) ; 
             __context__.SourceCodeLine = 225;
             } 
         
@@ -736,7 +736,7 @@ private void RETRIEVEMONITORINGDATA (SplusExecutionContext __context__ )
     else 
         { 
         __context__.SourceCodeLine = 232;
-        WARN (  __context__ , (CrestronString)"The following Multiviewer is not available or ready", MULTIVIEWERNAME) ; 
+        WARN (  __context__ , "The following Multiviewer is not available or ready", MULTIVIEWERNAME) ; 
         } 
     
     
@@ -755,18 +755,18 @@ public void WIDGETCONTROLCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 256;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (Functions.Length( (CrestronString)RESP.value ) < 10) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (Functions.Length( RESP.value ) < 10) ))  ) ) 
             {
             __context__.SourceCodeLine = 257;
             return;
             }
         
         __context__.SourceCodeLine = 258;
-        WID = (ushort) ( (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1) ) ; 
+        WID = (ushort) ( (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1) ) ; 
         __context__.SourceCodeLine = 259;
         TCONTROLVAL . deserialize ( RESP . value . ToString () ) ; 
         __context__.SourceCodeLine = 260;
-        IVALUE = (ushort) ( GETSOURCEINTFROMSTRING( __context__ , (CrestronString)(TCONTROLVAL.value.source) ) ) ; 
+        IVALUE = (ushort) ( GETSOURCEINTFROMSTRING( __context__ , TCONTROLVAL.value.source ) ) ; 
         __context__.SourceCodeLine = 261;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (!(IVALUE == WIDGETSOURCE_FB[WID].Value)))  ) ) 
             {
@@ -784,27 +784,27 @@ public void WIDGETSTATUSCALLBACK ( ResponseStruct RESP )
     
     ushort IVALUE = 0;
     
-    MonitoringWidgetStatusValue TCONTROLVAL = new MonitoringWidgetStatusValue();
+    MonitoringWidgetStatusValue TSTATUSVAL = new MonitoringWidgetStatusValue();
     
     try
     {
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 269;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (Functions.Length( (CrestronString)RESP.value ) < 10) ))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (Functions.Length( RESP.value ) < 10) ))  ) ) 
             {
             __context__.SourceCodeLine = 270;
             return;
             }
         
         __context__.SourceCodeLine = 271;
-        WID = (ushort) ( (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1) ) ; 
+        WID = (ushort) ( (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1) ) ; 
         __context__.SourceCodeLine = 272;
-        TCONTROLVAL . deserialize ( RESP . value . ToString () ) ; 
+        TSTATUSVAL . deserialize ( RESP . value . ToString () ) ; 
         __context__.SourceCodeLine = 273;
-        WIDGETENABLED_FB [ WID] . Value = (ushort) ( TCONTROLVAL.value.uIsEnabled ) ; 
+        WIDGETENABLED_FB [ WID] . Value = (ushort) ( TSTATUSVAL.value.uIsEnabled ) ; 
         __context__.SourceCodeLine = 275;
-        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TCONTROLVAL.value.posV ) ) ) ; 
+        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TSTATUSVAL.value.posV ) ) ) ; 
         __context__.SourceCodeLine = 276;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (!(IVALUE == WIDGETTOP_FB[WID].Value)))  ) ) 
             {
@@ -813,7 +813,7 @@ public void WIDGETSTATUSCALLBACK ( ResponseStruct RESP )
             }
         
         __context__.SourceCodeLine = 279;
-        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TCONTROLVAL.value.posH ) ) ) ; 
+        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TSTATUSVAL.value.posH ) ) ) ; 
         __context__.SourceCodeLine = 280;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (!(IVALUE == WIDGETLEFT_FB[WID].Value)))  ) ) 
             {
@@ -822,16 +822,16 @@ public void WIDGETSTATUSCALLBACK ( ResponseStruct RESP )
             }
         
         __context__.SourceCodeLine = 283;
-        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TCONTROLVAL.value.sizeH ) ) ) ; 
+        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TSTATUSVAL.value.sizeH ) ) ) ; 
         __context__.SourceCodeLine = 284;
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( TCONTROLVAL.value.uIsEnabled ) && Functions.TestForTrue( Functions.BoolToInt (!(IVALUE == WIDGETWIDTH_FB[WID].Value)))))  ) ) 
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( TSTATUSVAL.value.uIsEnabled ) && Functions.TestForTrue( Functions.BoolToInt (!(IVALUE == WIDGETWIDTH_FB[WID].Value)))))  ) ) 
             { 
             __context__.SourceCodeLine = 286;
             WIDGETWIDTH_FB [ WID] . Value = (ushort) ( IVALUE ) ; 
             } 
         
         __context__.SourceCodeLine = 288;
-        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TCONTROLVAL.value.sizeV ) ) ) ; 
+        IVALUE = (ushort) ( Functions.LowWord( (uint) ( TSTATUSVAL.value.sizeV ) ) ) ; 
         __context__.SourceCodeLine = 289;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (!(IVALUE == WIDGETHEIGHT_FB[WID].Value)))  ) ) 
             {
@@ -852,7 +852,7 @@ private void REFRESHINFOSFN (SplusExecutionContext __context__ )
     __context__.SourceCodeLine = 296;
     CMD . UpdateValue ( "DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/status/@props" ) ; 
     __context__.SourceCodeLine = 297;
-    SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( CMD.ToString() )) ; 
+    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( CMD.ToString() )) ; 
     
     }
     
@@ -917,7 +917,7 @@ public void WIDTHCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 321;
-        WIDTH_FB.Value = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+        WIDTH_FB.Value = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -930,7 +930,7 @@ public void HEIGHTCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 325;
-        HEIGHT_FB.Value = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+        HEIGHT_FB.Value = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -943,7 +943,7 @@ public void WIDGETCOUNTCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 329;
-        WIDGETCOUNT = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+        WIDGETCOUNT = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -963,7 +963,7 @@ public void WIDGETENABLEDCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 336;
-        ISTEP = (ushort) ( (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1) ) ; 
+        ISTEP = (ushort) ( (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1) ) ; 
         __context__.SourceCodeLine = 337;
         ISVAL = (ushort) ( libEvnenix.EvnenixInterface.isValueTrue( RESP . value . ToString () ) ) ; 
         __context__.SourceCodeLine = 338;
@@ -972,9 +972,9 @@ public void WIDGETENABLEDCALLBACK ( ResponseStruct RESP )
         if ( Functions.TestForTrue  ( ( ISVAL)  ) ) 
             { 
             __context__.SourceCodeLine = 341;
-            TOPOLL . UpdateValue ( "DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (ISTEP - 1) ) )  .ToString() + "/status/@props" ) ; 
+            TOPOLL . UpdateValue ( "DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME  .ToString() + "/layout/$widget/@items/" + Functions.ItoA (  (int) ( (ISTEP - 1) ) ) + "/status/@props" ) ; 
             __context__.SourceCodeLine = 342;
-            SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOPOLL.ToString() )) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOPOLL.ToString() )) ; 
             } 
         
         else 
@@ -994,7 +994,7 @@ public void WIDGETSOURCECALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 349;
-        WIDGETSOURCE_FB [ (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( GETSOURCEINTFROMSTRING( __context__ , (CrestronString)(RESP .value) ) ) ; 
+        WIDGETSOURCE_FB [ (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( GETSOURCEINTFROMSTRING( __context__ , RESP .value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -1007,7 +1007,7 @@ public void WIDGETTOPCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 353;
-        WIDGETTOP_FB [ (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+        WIDGETTOP_FB [ (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -1020,7 +1020,7 @@ public void WIDGETLEFTCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 357;
-        WIDGETLEFT_FB [ (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+        WIDGETLEFT_FB [ (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -1035,12 +1035,12 @@ public void WIDGETWIDTHCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 362;
-        ISTEP = (ushort) ( (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1) ) ; 
+        ISTEP = (ushort) ( (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1) ) ; 
         __context__.SourceCodeLine = 363;
         if ( Functions.TestForTrue  ( ( WIDGETENABLED_FB[ ISTEP ].Value)  ) ) 
             {
             __context__.SourceCodeLine = 364;
-            WIDGETWIDTH_FB [ ISTEP] . Value = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+            WIDGETWIDTH_FB [ ISTEP] . Value = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
             }
     }
     finally { ObjectFinallyHandler(); }
@@ -1054,7 +1054,7 @@ public void WIDGETHEIGHTCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 368;
-        WIDGETHEIGHT_FB [ (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( Functions.Atoi( (CrestronString)RESP . value ) ) ; 
+        WIDGETHEIGHT_FB [ (Functions.Atoi( RESP.dataElts[ 0 ] ) + 1)] . Value = (ushort) ( Functions.Atoi( RESP . value ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -1072,16 +1072,16 @@ public void PRESETVALIDCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 375;
-        PRESETID = (ushort) ( Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) ) ; 
+        PRESETID = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
         __context__.SourceCodeLine = 376;
         PRESETAVAILABLE_FB [ (int)( PRESETID ) ] . Value = (ushort) ( libEvnenix.EvnenixInterface.isValueTrue( RESP . value . ToString () ) ) ; 
         __context__.SourceCodeLine = 377;
         if ( Functions.TestForTrue  ( ( PRESETAVAILABLE_FB[ PRESETID ].Value)  ) ) 
             { 
             __context__.SourceCodeLine = 379;
-            TOPOLL . UpdateValue ( "DeviceObject/monitoringBank/$bank/@items/" + Functions.ItoA (  (int) ( PRESETID ) ) .ToString() + "/control/@props/label" ) ; 
+            TOPOLL . UpdateValue ( "DeviceObject/monitoringBank/$bank/@items/" + Functions.ItoA (  (int) ( PRESETID ) ) + "/control/@props/label" ) ; 
             __context__.SourceCodeLine = 380;
-            SENDTODEVICE (  __context__ , (CrestronString) libEvnenix.EvnenixInterface.buildGetFunction( TOPOLL.ToString() )) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( TOPOLL.ToString() )) ; 
             } 
     }
     finally { ObjectFinallyHandler(); }
@@ -1095,7 +1095,7 @@ public void PRESETLABELCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 385;
-        PRESETLABEL_FB [ (Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ))]  . UpdateValue ( libEvnenix.EvnenixInterface.extractValueString( RESP . value . ToString () ) ) ; 
+        PRESETLABEL_FB [ (Functions.Atoi( RESP.dataElts[ 0 ] ))]  . UpdateValue ( libEvnenix.EvnenixInterface.extractValueString( RESP . value . ToString () ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -1108,7 +1108,7 @@ public void LASTPRESETCALLBACK ( ResponseStruct RESP )
         SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
         
         __context__.SourceCodeLine = 389;
-        LASTPRESETCALLED_FB.Value = (ushort) ( Functions.Atoi( (CrestronString)RESP.dataElts[ 0 ] ) ) ; 
+        LASTPRESETCALLED_FB.Value = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
     }
     finally { ObjectFinallyHandler(); }
     
@@ -1139,7 +1139,7 @@ public override object FunctionMain (  object __obj__ )
         
         
         __context__.SourceCodeLine = 552;
-        TREG . name = "EvnenixMultiviewer" . ToString () ; 
+        TREG . name = "EvnenixMultiviewer" ; 
         __context__.SourceCodeLine = 553;
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 556;

@@ -137,19 +137,18 @@ namespace UserModule_LIVEPREMIER_SCREEN_V2_0
         {
             public __CEvent__() : base() {}
             public void Close() { base.Close(); }
-            public int Reset() { return (base.Reset() == true) ? 1 : 0; }
-            public int Set() { return (base.Set() == true) ? 1 : 0; }
-            public int Wait( int timeOutInMs ) { return (base.Wait( timeOutInMs ) == true) ? 1 : 0; }
+            public int Reset() { return base.Reset() ? 1 : 0; }
+            public int Set() { return base.Set() ? 1 : 0; }
+            public int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) ? 1 : 0; }
         }
         public class __CMutex__ : CMutex
         {
             public __CMutex__() : base() {}
             public void Close() { base.Close(); }
             public void ReleaseMutex() { base.ReleaseMutex(); }
-            public int WaitForMutex() { return (base.WaitForMutex() == true) ? 1 : 0; }
+            public int WaitForMutex() { return base.WaitForMutex() ? 1 : 0; }
         }
         
-        #pragma warning restore  162
 
         
          object REFRESHINFOS_OnPush_0 ( Object __EventInfo__ )
@@ -294,9 +293,9 @@ namespace UserModule_LIVEPREMIER_SCREEN_V2_0
         
         try
         {
-            Wait __Wait__ = (Wait)stateInfo;
-            SplusExecutionContext __context__ = SplusThreadStartCode( __Wait__ );
-            __Wait__.RemoveFromList();
+            Wait __LocalWait__ = (Wait)stateInfo;
+            SplusExecutionContext __context__ = SplusThreadStartCode( __LocalWait__ );
+            __LocalWait__.RemoveFromList();
             
             ushort LAYERINDEX = 0;
             
@@ -627,9 +626,9 @@ public void __SPLS_TMPVAR__WAITLABEL_4___CallbackFn( object stateInfo )
     
     try
     {
-        Wait __Wait__ = (Wait)stateInfo;
-        SplusExecutionContext __context__ = SplusThreadStartCode( __Wait__ );
-        __Wait__.RemoveFromList();
+        Wait __LocalWait__ = (Wait)stateInfo;
+        SplusExecutionContext __context__ = SplusThreadStartCode( __LocalWait__ );
+        __LocalWait__.RemoveFromList();
         
         
         __context__.SourceCodeLine = 391;
@@ -854,9 +853,9 @@ public void CHECK_LAYER_POS_TIMER_CallbackFn( object stateInfo )
     
     try
     {
-        Wait __Wait__ = (Wait)stateInfo;
-        SplusExecutionContext __context__ = SplusThreadStartCode( __Wait__ );
-        __Wait__.RemoveFromList();
+        Wait __LocalWait__ = (Wait)stateInfo;
+        SplusExecutionContext __context__ = SplusThreadStartCode( __LocalWait__ );
+        __LocalWait__.RemoveFromList();
         
         
         __context__.SourceCodeLine = 482;
@@ -1238,7 +1237,7 @@ private void PROCESSLAYERCAPABILITIES ( SplusExecutionContext __context__, ushor
     { 
     ushort INDEX = 0;
     
-    ushort CAPACITY = 0;
+    ushort OUTOFCAPACITY = 0;
     
     
     __context__.SourceCodeLine = 652;
@@ -1253,7 +1252,7 @@ private void PROCESSLAYERCAPABILITIES ( SplusExecutionContext __context__, ushor
         } 
     
     __context__.SourceCodeLine = 658;
-    CAPACITY = (ushort) ( Functions.Find( "OUT_OF_CAPACITY", RESP.value ) ) ; 
+    OUTOFCAPACITY = (ushort) ( Functions.Find( "OUT_OF_CAPACITY", RESP.value ) ) ; 
     __context__.SourceCodeLine = 660;
     if ( Functions.TestForTrue  ( ( ISUP)  ) ) 
         { 
@@ -1261,13 +1260,13 @@ private void PROCESSLAYERCAPABILITIES ( SplusExecutionContext __context__, ushor
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( PREVIEWPOSITION == "A" ))  ) ) 
             { 
             __context__.SourceCodeLine = 663;
-            PROGRAMLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( CAPACITY ) ; 
+            PROGRAMLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( OUTOFCAPACITY ) ; 
             } 
         
         else 
             { 
             __context__.SourceCodeLine = 665;
-            PREVIEWLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( CAPACITY ) ; 
+            PREVIEWLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( OUTOFCAPACITY ) ; 
             } 
         
         } 
@@ -1278,20 +1277,20 @@ private void PROCESSLAYERCAPABILITIES ( SplusExecutionContext __context__, ushor
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( PREVIEWPOSITION == "A" ))  ) ) 
             { 
             __context__.SourceCodeLine = 670;
-            PREVIEWLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( CAPACITY ) ; 
+            PREVIEWLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( OUTOFCAPACITY ) ; 
             } 
         
         else 
             { 
             __context__.SourceCodeLine = 672;
-            PROGRAMLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( CAPACITY ) ; 
+            PROGRAMLAYEROUTOFCAPABILITIES_FB [ (int)( INDEX) ]  .Value = (ushort) ( OUTOFCAPACITY ) ; 
             } 
         
         } 
     
     }
     
-public void PROGRAMLAYEROUTOFCAPACITIESUPCALLBACK ( libEvnenix.ResponseStruct  RESP )
+public void LAYEROUTOFCAPABILITIESUPCALLBACK ( libEvnenix.ResponseStruct  RESP )
     { 
     
     try
@@ -1304,7 +1303,7 @@ public void PROGRAMLAYEROUTOFCAPACITIESUPCALLBACK ( libEvnenix.ResponseStruct  R
     
     }
     
-public void PROGRAMLAYEROUTOFCAPACITIESDOWNCALLBACK ( libEvnenix.ResponseStruct  RESP )
+public void LAYEROUTOFCAPABILITIESDOWNCALLBACK ( libEvnenix.ResponseStruct  RESP )
     { 
     
     try
@@ -1343,9 +1342,9 @@ public void UPDATELAYERTIMER_CallbackFn( object stateInfo )
     
     try
     {
-        Wait __Wait__ = (Wait)stateInfo;
-        SplusExecutionContext __context__ = SplusThreadStartCode( __Wait__ );
-        __Wait__.RemoveFromList();
+        Wait __LocalWait__ = (Wait)stateInfo;
+        SplusExecutionContext __context__ = SplusThreadStartCode( __LocalWait__ );
+        __LocalWait__.RemoveFromList();
         
         CrestronString BUILDER;
         BUILDER  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
@@ -2478,13 +2477,13 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 1057;
             NEWREGISTER.addParserTemplate( (string)( TMPURI .ToString() )) ; 
             __context__.SourceCodeLine = 1058;
-            NEWREGISTER . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction(this.PROGRAMLAYEROUTOFCAPACITIESUPCALLBACK);
+            NEWREGISTER . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction(this.LAYEROUTOFCAPABILITIESUPCALLBACK);
             __context__.SourceCodeLine = 1060;
             TMPURI  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$layer/@items/_?_VAL_!_/status/@props/down\""  ) ; 
             __context__.SourceCodeLine = 1061;
             NEWREGISTER.addParserTemplate( (string)( TMPURI .ToString() )) ; 
             __context__.SourceCodeLine = 1062;
-            NEWREGISTER . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction(this.PROGRAMLAYEROUTOFCAPACITIESDOWNCALLBACK);
+            NEWREGISTER . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction(this.LAYEROUTOFCAPABILITIESDOWNCALLBACK);
             __context__.SourceCodeLine = 1064;
             TMPURI  .UpdateValue ( "\"DeviceObject/$screenGroup/@items/" + SCREENNAME + "/control/@props/copyMode\""  ) ; 
             __context__.SourceCodeLine = 1065;
