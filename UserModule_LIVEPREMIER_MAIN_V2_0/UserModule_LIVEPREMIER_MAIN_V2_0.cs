@@ -112,7 +112,7 @@ namespace UserModule_LIVEPREMIER_MAIN_V2_0
                 __context__.SourceCodeLine = 177;
                 PRINTMSG (  __context__ , "Connection state: " ,  "Connected" ) ; 
                 __context__.SourceCodeLine = 179;
-                libEvnenix.EvnenixInterface.intializeParsers( ) ; 
+                libEvnenix.EvnenixInterface.initializeParsers( ) ; 
                 } 
             
             else 

@@ -216,7 +216,7 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
             
             }
             
-        public void TIMERSTATECHNAGEDCALLBACK ( libEvnenix.ResponseStruct  RESP )
+        public void TIMERSTATECHANGEDCALLBACK ( libEvnenix.ResponseStruct  RESP )
             { 
             ushort TMPTIMERINDEX = 0;
             CrestronString TMPSTR;
@@ -609,7 +609,7 @@ namespace UserModule_LIVEPREMIER_TIMERS_V2_0
                 __context__.SourceCodeLine = 340;
                 TMPREGISTER.addParserTemplate( "\"DeviceObject/$timer/@items/_?_VAL_!_/status/@props/state\"" ) ; 
                 __context__.SourceCodeLine = 341;
-                TMPREGISTER . parserFn = TIMERSTATECHNAGEDCALLBACK ; 
+                TMPREGISTER . parserFn = TIMERSTATECHANGEDCALLBACK ; 
                 __context__.SourceCodeLine = 345;
                 TMPREGISTER.addParserTemplateNoRegister( "\"DeviceObject/$timer/@items/_?_VAL_!_/control/@props\"" ) ; 
                 __context__.SourceCodeLine = 346;

@@ -594,7 +594,7 @@ namespace libEvnenix
         }
 
 
-        public static void intializeParsers()
+        public static void initializeParsers()
         {
             registerEachParser();
         }
